@@ -1,0 +1,9 @@
+public enum GameScenes
+{
+	LOADING,
+	MAINMENU,
+	SPACECENTER,
+	EDITOR,
+	FLIGHT,
+	TRACKSTATION
+}

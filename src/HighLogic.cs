@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class HighLogic : MonoBehaviour
+{
+	public static GameScenes LoadedScene = GameScenes.LOADING;
+
+	public static GUISkin Skin = new GUISkin();
+
+	public static bool LoadedSceneIsFlight
+	{
+		get { return HighLogic.LoadedScene == GameScenes.FLIGHT; }
+	}
+
+	public static bool LoadedSceneIsEditor
+	{
+		get { return HighLogic.LoadedScene == GameScenes.EDITOR; }
+	}
+}
