@@ -1,6 +1,7 @@
 // Engine stand-in: GUI styles and skins, holding only the settings the scripts change.
 namespace UnityEngine
 {
+	[System.Serializable]
 	public class GUIStyle
 	{
 		public int fontSize;

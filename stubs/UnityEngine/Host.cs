@@ -77,6 +77,11 @@ namespace UnityEngine
 
 		public static void Record(string kind, Rect rect, string text, Color color)
 		{
+			// OnGUI runs for a Layout event too; what it draws is recorded once, on Repaint.
+			if (Event.current.type == EventType.Layout)
+			{
+				return;
+			}
 			Host.Drawn.Add(new Drawn { kind = kind, rect = rect, text = text, color = color });
 		}
 
