@@ -77,7 +77,7 @@ namespace UnityEngine
 		public static bool Toggle(bool value, string text, params GUILayoutOption[] options)
 		{
 			GUI.Draw("toggle", GUILayout.Place(options), text, null);
-			return value;
+			return value != Host.TakePress(text);
 		}
 
 		public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options)
