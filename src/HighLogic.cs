@@ -6,6 +6,8 @@ public class HighLogic : MonoBehaviour
 
 	public static GUISkin Skin = new GUISkin();
 
+	public static UISkinDef UISkin = new UISkinDef();
+
 	public static bool LoadedSceneIsFlight
 	{
 		get { return HighLogic.LoadedScene == GameScenes.FLIGHT; }

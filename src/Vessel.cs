@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class FlightCtrlState
+{
+	public float pitch;
+	public float yaw;
+	public float roll;
+	public bool gearUp;
+	public bool gearDown;
+}
+
+public class Vessel : MonoBehaviour
+{
+	public List<Part> parts = new List<Part>();
+	public FlightCtrlState ctrlState = new FlightCtrlState();
+	public CelestialBody mainBody;
+
+	// The first part is the root, which the vessel steers and moves by.
+	public Transform ReferenceTransform
+	{
+		get
+		{
+			return this.parts[0].transform;
+		}
+	}
+
+	public Vector3 rb_velocity
+	{
+		get
+		{
+			return this.parts[0].Rigidbody.velocity;
+		}
+	}
+
+	public Vector3 CoM
+	{
+		get
+		{
+			Vector3 sum = Vector3.zero;
+			float mass = 0f;
+			foreach (Part part in this.parts)
+			{
+				sum += part.Rigidbody.position * part.Rigidbody.mass;
+				mass += part.Rigidbody.mass;
+			}
+			return sum / mass;
+		}
+	}
+}
