@@ -243,8 +243,9 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				throw;
+				// As in the engine, a script's exception is logged and the frame goes on.
+				Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+				return null;
 			}
 		}
 	}
