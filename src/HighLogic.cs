@@ -8,6 +8,8 @@ public class HighLogic : MonoBehaviour
 
 	public static UISkinDef UISkin = new UISkinDef();
 
+	public static Game CurrentGame = new Game();
+
 	public static bool LoadedSceneIsFlight
 	{
 		get { return HighLogic.LoadedScene == GameScenes.FLIGHT; }
