@@ -45,9 +45,17 @@ namespace UnityEngine
 			get { return this.activeSelf && (this.transform.parent == null || this.transform.parent.gameObject.activeInHierarchy); }
 		}
 
+		// As in the engine, components of an inactive object wake when it becomes active.
 		public void SetActive(bool value)
 		{
 			this.activeSelf = value;
+			foreach (MonoBehaviour mb in this.activeInHierarchy ? this.GetComponentsInChildren<MonoBehaviour>() : new MonoBehaviour[0])
+			{
+				if (mb.gameObject.activeInHierarchy)
+				{
+					Host.Awake(mb);
+				}
+			}
 		}
 
 		internal Component Attach(Type type, bool awake)
@@ -59,7 +67,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour mb)
 			{
 				Host.behaviours.Add(mb);
-				if (awake)
+				if (awake && this.activeInHierarchy)
 				{
 					Host.Awake(mb);
 				}

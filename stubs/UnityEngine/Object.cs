@@ -132,7 +132,7 @@ namespace UnityEngine
 			clone.name = root.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in new List<KeyValuePair<Object, Object>>(map))
 			{
-				if (pair.Value is MonoBehaviour mb)
+				if (pair.Value is MonoBehaviour mb && mb.gameObject.activeInHierarchy)
 				{
 					Host.Awake(mb);
 				}

@@ -1,0 +1,79 @@
+// Stands in for the iTween tweening library: MoveTo, Hash and EaseType, in own code.
+using System;
+using System.Collections;
+using UnityEngine;
+
+public class iTween : MonoBehaviour
+{
+	public enum EaseType
+	{
+		linear,
+		easeInOutSine
+	}
+
+	private Vector3 from, to;
+	private float delay, time, elapsed;
+	private bool local, ignoreTimeScale, started;
+	private EaseType easeType;
+
+	public static Hashtable Hash(params object[] args)
+	{
+		Hashtable table = new Hashtable();
+		for (int i = 0; i + 1 < args.Length; i += 2)
+		{
+			table[args[i]] = args[i + 1];
+		}
+		return table;
+	}
+
+	// A new move on an object replaces the one it is making.
+	public static void MoveTo(GameObject target, Hashtable args)
+	{
+		iTween tween = target.GetComponent<iTween>();
+		if (!tween)
+		{
+			tween = target.AddComponent<iTween>();
+		}
+		tween.to = (Vector3)args["position"];
+		tween.time = args.Contains("time") ? Convert.ToSingle(args["time"]) : 1f;
+		tween.delay = args.Contains("delay") ? Convert.ToSingle(args["delay"]) : 0f;
+		tween.easeType = args.Contains("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
+		tween.local = args.Contains("islocal") && (bool)args["islocal"];
+		tween.ignoreTimeScale = args.Contains("ignoretimescale") && (bool)args["ignoretimescale"];
+		tween.elapsed = 0f;
+		tween.started = false;
+		tween.enabled = true;
+	}
+
+	private void Update()
+	{
+		this.elapsed += this.ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
+		if (this.elapsed < this.delay)
+		{
+			return;
+		}
+		if (!this.started)
+		{
+			this.started = true;
+			this.from = this.local ? base.transform.localPosition : base.transform.position;
+		}
+		float t = this.time > 0f ? Mathf.Clamp01((this.elapsed - this.delay) / this.time) : 1f;
+		if (this.easeType == EaseType.easeInOutSine)
+		{
+			t = (1f - Mathf.Cos(t * Mathf.PI)) * 0.5f;
+		}
+		Vector3 p = t >= 1f ? this.to : Vector3.Lerp(this.from, this.to, t);
+		if (this.local)
+		{
+			base.transform.localPosition = p;
+		}
+		else
+		{
+			base.transform.position = p;
+		}
+		if (t >= 1f)
+		{
+			this.enabled = false;
+		}
+	}
+}
