@@ -1,0 +1,17 @@
+namespace Contracts.Parameters
+{
+  public class LandOnBody : ContractParameter
+  {
+    public CelestialBody targetBody;
+
+    public LandOnBody(CelestialBody body)
+    {
+      targetBody = body;
+    }
+
+    protected override string GetTitle()
+    {
+      return "Land on " + targetBody.theName + ".";
+    }
+  }
+}
