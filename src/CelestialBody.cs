@@ -13,6 +13,8 @@ public class CelestialBody : MonoBehaviour
 	public double scaleHeight = 5000.0;
 	public Texture2D BiomeMap;
 	public PQS pqsController;
+	// The body this one orbits; the sun orbits none.
+	public CelestialBody referenceBody;
 }
 
 // A body's terrain; a body without one has no surface.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Contracts.Agents;
 
 namespace Contracts
@@ -18,16 +19,14 @@ namespace Contracts
     public float FundsAdvance, FundsCompletion, ReputationCompletion, ReputationFailure;
     public List<ContractParameter> Parameters = new List<ContractParameter>();
     public List<string> Keywords = new List<string>();
-    public DeadlineType expiryType = DeadlineType.Floating;
-    public DeadlineType deadlineType = DeadlineType.Floating;
+    public DeadlineType expiryType = DeadlineType.Floating, deadlineType = DeadlineType.Floating;
 
     public string Title { get { return GetTitle(); } }
     public string Description { get { return GetDescription(); } }
     public string Synopsys { get { return GetSynopsys(); } }
     public string Hash { get { return GetType().Name + ":" + GetHashString(); } }
 
-    // Seeds the engine's random numbers with the mission seed, so a seed always gives the same
-    // agent and the same choices; null when the type's requirements or generation refuse.
+    // The seed drives the random choices; null when the requirements or the generation refuse.
     public static Contract Generate(Type contractType, ContractPrestige prestige, int seed)
     {
       Contract contract = (Contract)Activator.CreateInstance(contractType);
@@ -35,9 +34,7 @@ namespace Contracts
       contract.MissionSeed = seed;
       UnityEngine.Random.InitState(seed);
       contract.Agent = Agent.Agencies[UnityEngine.Random.Range(0, Agent.Agencies.Count)];
-      if (!contract.MeetRequirements() || !contract.Generate())
-        return null;
-      return contract;
+      return contract.MeetRequirements() && contract.Generate() ? contract : null;
     }
 
     public void Save(ConfigNode node)
@@ -53,10 +50,10 @@ namespace Contracts
     public static Contract Load(ConfigNode node)
     {
       Contract contract = (Contract)Activator.CreateInstance(Type.GetType(node.GetValue("type")));
-      contract.Prestige = (ContractPrestige)Enum.Parse(typeof(ContractPrestige), node.GetValue("prestige"));
+      contract.Prestige = Enum.Parse<ContractPrestige>(node.GetValue("prestige"));
       contract.MissionSeed = int.Parse(node.GetValue("seed"));
       contract.Agent = Agent.Agencies.Find(a => a.Name == node.GetValue("agent"));
-      contract.ContractState = (State)Enum.Parse(typeof(State), node.GetValue("state"));
+      contract.ContractState = Enum.Parse<State>(node.GetValue("state"));
       contract.OnLoad(node);
       return contract;
     }
@@ -73,8 +70,7 @@ namespace Contracts
 
     bool Close(bool allowed, State to)
     {
-      if (allowed)
-        ContractState = to;
+      ContractState = allowed ? to : ContractState;
       return allowed;
     }
 
@@ -86,18 +82,12 @@ namespace Contracts
       return parameter;
     }
 
-    // True when every keyword is new to the contract.
+    // True when every keyword was new.
     protected bool AddKeywords(params string[] keywords)
     {
-      bool added = true;
-      foreach (string keyword in keywords)
-      {
-        if (Keywords.Contains(keyword))
-          added = false;
-        else
-          Keywords.Add(keyword);
-      }
-      return added;
+      int count = Keywords.Count;
+      Keywords = Keywords.Union(keywords).ToList();
+      return Keywords.Count == count + keywords.Length;
     }
 
     protected void SetFunds(float advance, float completion, CelestialBody where)

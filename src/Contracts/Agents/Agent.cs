@@ -8,19 +8,17 @@ namespace Contracts.Agents
     public static List<Agent> Agencies = new List<Agent>();
 
     public string Name;
-    public List<string> Mentality;
+    public string[] Mentality;
 
     public Agent(string name, params string[] mentality)
     {
       Name = name;
-      Mentality = new List<string>(mentality);
+      Mentality = mentality;
     }
 
     public string GetMindsetString()
     {
-      if (Mentality.Count < 2)
-        return Mentality.Count == 0 ? "unremarkable" : Mentality[0];
-      return string.Join(", ", Mentality.GetRange(0, Mentality.Count - 1)) + " and " + Mentality[Mentality.Count - 1];
+      return string.Join(", ", Mentality);
     }
   }
 }

@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Contracts.Agents;
-using Contracts.Agents.Mentalities;
 using Contracts.Parameters;
-using Contracts.Predicates;
-using FinePrint;
 using FinePrint.Contracts.Parameters;
 using FinePrint.Utilities;
-using KSP.UI.Screens;
 using KSPAchievements;
 using UnityEngine;
 
