@@ -47,4 +47,15 @@ public class Vessel : MonoBehaviour
 			return sum / mass;
 		}
 	}
+
+	// The modules of its parts that are, or implement, T.
+	public List<T> FindPartModulesImplementing<T>() where T : class
+	{
+		List<T> modules = new List<T>();
+		foreach (Part part in this.parts)
+		{
+			modules.AddRange(part.GetComponents<T>());
+		}
+		return modules;
+	}
 }

@@ -31,7 +31,7 @@ namespace KSP.UI.Dialogs
 
 		public static void Close()
 		{
-			Object.Destroy(NBSDialog.instance.gameObject);
+			Object.DestroyImmediate(NBSDialog.instance.gameObject);
 			NBSDialog.instance = null;
 		}
 
