@@ -5,4 +5,6 @@ public static class GameEvents
 	public static EventVoid OnGameSettingsApplied = new EventVoid();
 
 	public static EventData<GameScenes> onLevelWasLoaded = new EventData<GameScenes>();
+
+	public static EventData<Vessel> onVesselWasModified = new EventData<Vessel>();
 }

@@ -40,6 +40,9 @@ public class Part : MonoBehaviour
 	public bool connected = true;
 	public bool packed;
 	public bool isControllable = true;
+	public int inverseStage;
+	public List<Part> symmetryCounterparts = new List<Part>();
+	public GameObject internalModel;
 
 	public Rigidbody Rigidbody
 	{
@@ -109,6 +112,7 @@ public class Part : MonoBehaviour
 	{
 		this.connected = false;
 		this.onDecouple(breakForce);
+		GameEvents.onVesselWasModified.Fire(this.vessel);
 	}
 
 	public void explode()
@@ -116,6 +120,12 @@ public class Part : MonoBehaviour
 		this.onPartExplode();
 		this.State = PartStates.DEAD;
 		UnityEngine.Object.Destroy(base.gameObject);
+		GameEvents.onVesselWasModified.Fire(this.vessel);
+	}
+
+	public bool isSymmetryCounterPart(Part p)
+	{
+		return this.symmetryCounterparts.Contains(p);
 	}
 
 	// Going on rails turns the joints off; coming off rails sets them up again.

@@ -58,4 +58,16 @@ public class Vessel : MonoBehaviour
 		}
 		return modules;
 	}
+
+	// Only the given parts' internal spaces stay active.
+	public void SetActiveInternalSpaces(List<Part> activeParts)
+	{
+		foreach (Part part in this.parts)
+		{
+			if (part.internalModel != null)
+			{
+				part.internalModel.SetActive(activeParts.Contains(part));
+			}
+		}
+	}
 }
