@@ -7,7 +7,6 @@ public enum FlightUIMode
 	MAPMODE
 }
 
-// Which set of flight controls the UI shows.
 public class FlightUIModeController : MonoBehaviour
 {
 	public static FlightUIModeController Instance;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// What the UI's mouse handling calls on the object under the cursor.
 public interface IMouseEvents
 {
 	void OnMouseDown();

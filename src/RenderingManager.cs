@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Runs the registered draw callbacks from its OnGUI: the pre-draw queues, then the post-draw
-// queues, each in order of its index.
+// Its OnGUI runs the draw queues: the pre-draw ones, then the post-draw ones, each by index.
 public class RenderingManager : MonoBehaviour
 {
 	private static RenderingManager fetch;
-	private SortedDictionary<int, Callback> preDrawQueue = new SortedDictionary<int, Callback>();
-	private SortedDictionary<int, Callback> postDrawQueue = new SortedDictionary<int, Callback>();
+	private SortedDictionary<int, Callback>[] queues = { new SortedDictionary<int, Callback>(), new SortedDictionary<int, Callback>() };
 
 	private void Awake()
 	{
@@ -16,49 +14,39 @@ public class RenderingManager : MonoBehaviour
 
 	public static void AddToPreDrawQueue(int queueSpot, Callback drawFunction)
 	{
-		RenderingManager.Add(RenderingManager.fetch.preDrawQueue, queueSpot, drawFunction);
+		RenderingManager.Queue(0, queueSpot, drawFunction, true);
 	}
 
 	public static void RemoveFromPreDrawQueue(int queueSpot, Callback drawFunction)
 	{
-		RenderingManager.Remove(RenderingManager.fetch.preDrawQueue, queueSpot, drawFunction);
+		RenderingManager.Queue(0, queueSpot, drawFunction, false);
 	}
 
 	public static void AddToPostDrawQueue(int queueSpot, Callback drawFunction)
 	{
-		RenderingManager.Add(RenderingManager.fetch.postDrawQueue, queueSpot, drawFunction);
+		RenderingManager.Queue(1, queueSpot, drawFunction, true);
 	}
 
 	public static void RemoveFromPostDrawQueue(int queueSpot, Callback drawFunction)
 	{
-		RenderingManager.Remove(RenderingManager.fetch.postDrawQueue, queueSpot, drawFunction);
+		RenderingManager.Queue(1, queueSpot, drawFunction, false);
 	}
 
-	private static void Add(SortedDictionary<int, Callback> queue, int queueSpot, Callback drawFunction)
+	private static void Queue(int queue, int queueSpot, Callback drawFunction, bool add)
 	{
-		Callback queued;
-		queue.TryGetValue(queueSpot, out queued);
-		queue[queueSpot] = queued + drawFunction;
-	}
-
-	private static void Remove(SortedDictionary<int, Callback> queue, int queueSpot, Callback drawFunction)
-	{
-		Callback queued;
-		if (queue.TryGetValue(queueSpot, out queued))
-		{
-			queue[queueSpot] = queued - drawFunction;
-		}
+		SortedDictionary<int, Callback> spots = RenderingManager.fetch.queues[queue];
+		spots.TryGetValue(queueSpot, out Callback queued);
+		spots[queueSpot] = add ? queued + drawFunction : queued - drawFunction;
 	}
 
 	private void OnGUI()
 	{
-		foreach (Callback draw in new List<Callback>(this.preDrawQueue.Values))
+		foreach (SortedDictionary<int, Callback> spots in this.queues)
 		{
-			draw?.Invoke();
-		}
-		foreach (Callback draw in new List<Callback>(this.postDrawQueue.Values))
-		{
-			draw?.Invoke();
+			foreach (Callback draw in new List<Callback>(spots.Values))
+			{
+				draw?.Invoke();
+			}
 		}
 	}
 }

@@ -24,45 +24,16 @@ public class StackIcon : MonoBehaviour
 	public Color iconColor = Color.white;
 	public StageGroup stage;
 	public int OriginalStageIndex;
-	public bool expanded;
-	public bool grouped;
-	public bool isDisplayingInfo;
+	public bool expanded, grouped, isDisplayingInfo;
 	public StackIcon groupLead;
 	public List<StackIcon> groupedIcons = new List<StackIcon>();
 	public Vector3 homePos;
 
 	// A part's module is its class; its type is the part it was made from, whose name it bears.
-	public string partModule
-	{
-		get
-		{
-			return this.partRef.GetType().Name;
-		}
-	}
-
-	public string partType
-	{
-		get
-		{
-			return this.partRef.name;
-		}
-	}
-
-	public StackIconGrouping IconGroupingRule
-	{
-		get
-		{
-			return this.partRef.stackIconGrouping;
-		}
-	}
-
-	public PartStates partState
-	{
-		get
-		{
-			return this.partRef.State;
-		}
-	}
+	public string partModule => this.partRef.GetType().Name;
+	public string partType => this.partRef.name;
+	public StackIconGrouping IconGroupingRule => this.partRef.stackIconGrouping;
+	public PartStates partState => this.partRef.State;
 
 	public void SetIcon(DefaultIcons icon)
 	{

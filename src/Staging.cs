@@ -1,19 +1,16 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// The staging stack: its stages top to bottom, numbered by their place, laid out below the
-// stack's transform.
+// The staging stack: stages top to bottom below its transform, numbered by their place.
 public class Staging : MonoBehaviour
 {
 	public static List<StageGroup> stages = new List<StageGroup>();
 	public static List<StackIcon> Selection = new List<StackIcon>();
-	public static bool hover;
-	public static bool stackLocked;
+	public static bool hover, stackLocked;
 	public static Transform StackTransform;
 	private static Staging fetch;
 	public StageGroup stageTemplate;
 	public float stageSpacing = 0.5f;
-	public float stackWidth = 1f;
 
 	private void Awake()
 	{
@@ -24,17 +21,14 @@ public class Staging : MonoBehaviour
 		Staging.hover = Staging.stackLocked = false;
 	}
 
-	// The stages show their controls while the cursor is over the stack.
+	// The stages show their controls while the cursor is within a unit of the stack.
 	private void Update()
 	{
-		bool over = Mathf.Abs(ScreenSafeUI.MousePosition.x - base.transform.position.x) < this.stackWidth;
+		bool over = Mathf.Abs(ScreenSafeUI.MousePosition.x - base.transform.position.x) < 1f;
 		if (over != Staging.hover)
 		{
 			Staging.hover = over;
-			foreach (StageGroup stage in Staging.stages)
-			{
-				stage.ShowControls(over);
-			}
+			Staging.stages.ForEach(s => s.ShowControls(over));
 		}
 	}
 
@@ -68,22 +62,14 @@ public class Staging : MonoBehaviour
 		stage.originalStage = stage.inverseStageIndex;
 	}
 
-	// The dragged stage takes the place below every other stage whose slot is above it.
+	// The dragged stage goes below every other stage whose place is above it.
 	public static void OnStageDrag(StageGroup stage)
 	{
-		int index = 0;
-		foreach (StageGroup other in Staging.stages)
-		{
-			if (other != stage && other.homePos.y > stage.transform.position.y)
-			{
-				index++;
-			}
-		}
-		stage.possibleStage = stage.possibleIndex = index;
-		if (index != Staging.stages.IndexOf(stage))
+		stage.possibleStage = stage.possibleIndex = Staging.stages.FindAll(s => s != stage && s.homePos.y > stage.transform.position.y).Count;
+		if (stage.possibleIndex != Staging.stages.IndexOf(stage))
 		{
 			Staging.stages.Remove(stage);
-			Staging.stages.Insert(index, stage);
+			Staging.stages.Insert(stage.possibleIndex, stage);
 			Staging.SortStages();
 		}
 	}
@@ -94,7 +80,7 @@ public class Staging : MonoBehaviour
 		stage.DoMove();
 	}
 
-	// Numbers the stages by their place and moves each to its slot, except one being dragged.
+	// Numbers the stages and sends each to its place, but for one being dragged.
 	private static void SortStages()
 	{
 		Vector3 pos = Staging.StackTransform.position;

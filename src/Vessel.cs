@@ -59,7 +59,6 @@ public class Vessel : MonoBehaviour
 		return modules;
 	}
 
-	// Only the given parts' internal spaces stay active.
 	public void SetActiveInternalSpaces(List<Part> activeParts)
 	{
 		foreach (Part part in this.parts)

@@ -7,14 +7,12 @@ public class iTween : MonoBehaviour
 {
 	public enum EaseType
 	{
-		linear,
 		easeInOutSine
 	}
 
 	private Vector3 from, to;
 	private float delay, time, elapsed;
 	private bool local, ignoreTimeScale, started;
-	private EaseType easeType;
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -26,20 +24,15 @@ public class iTween : MonoBehaviour
 		return table;
 	}
 
-	// A new move on an object replaces the one it is making.
+	// Eases in and out along a sine; a new move replaces the one the object is making.
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
-		iTween tween = target.GetComponent<iTween>();
-		if (!tween)
-		{
-			tween = target.AddComponent<iTween>();
-		}
+		iTween tween = target.GetComponent<iTween>() ?? target.AddComponent<iTween>();
 		tween.to = (Vector3)args["position"];
-		tween.time = args.Contains("time") ? Convert.ToSingle(args["time"]) : 1f;
-		tween.delay = args.Contains("delay") ? Convert.ToSingle(args["delay"]) : 0f;
-		tween.easeType = args.Contains("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
-		tween.local = args.Contains("islocal") && (bool)args["islocal"];
-		tween.ignoreTimeScale = args.Contains("ignoretimescale") && (bool)args["ignoretimescale"];
+		tween.time = Convert.ToSingle(args["time"] ?? 1f);
+		tween.delay = Convert.ToSingle(args["delay"] ?? 0f);
+		tween.local = true.Equals(args["islocal"]);
+		tween.ignoreTimeScale = true.Equals(args["ignoretimescale"]);
 		tween.elapsed = 0f;
 		tween.started = false;
 		tween.enabled = true;
@@ -58,11 +51,7 @@ public class iTween : MonoBehaviour
 			this.from = this.local ? base.transform.localPosition : base.transform.position;
 		}
 		float t = this.time > 0f ? Mathf.Clamp01((this.elapsed - this.delay) / this.time) : 1f;
-		if (this.easeType == EaseType.easeInOutSine)
-		{
-			t = (1f - Mathf.Cos(t * Mathf.PI)) * 0.5f;
-		}
-		Vector3 p = t >= 1f ? this.to : Vector3.Lerp(this.from, this.to, t);
+		Vector3 p = t >= 1f ? this.to : Vector3.Lerp(this.from, this.to, (1f - Mathf.Cos(t * Mathf.PI)) * 0.5f);
 		if (this.local)
 		{
 			base.transform.localPosition = p;
@@ -71,9 +60,6 @@ public class iTween : MonoBehaviour
 		{
 			base.transform.position = p;
 		}
-		if (t >= 1f)
-		{
-			this.enabled = false;
-		}
+		this.enabled = t < 1f;
 	}
 }

@@ -101,11 +101,8 @@ public class StagingTests
 
 	private static Vessel Crew(CameraManager.CameraMode mode)
 	{
-		Host.Reset();
-		StagingScene.UI();
 		typeof(KerbalGUIManager).GetField("Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		Vessel vessel = CrewScene.Crew(5, mode);
-		Host.Step();
 		Host.Press(">");
 		Host.Step();
 		Host.Step();
