@@ -63,19 +63,12 @@ public class CameraFXModules
 			euler += new Vector3(this.Shake(WobbleModes.Pitch, t), this.Shake(WobbleModes.Yaw, t), this.Shake(WobbleModes.Roll, t)) * this.angularScale;
 		}
 
-		// Smooth value noise in -1..1 per mode, each mode on its own stream of the seed.
+		// Perlin noise in -1..1 along time, each mode on its own row of the seed's noise.
 		private float Shake(WobbleModes mode, float t)
 		{
 			if ((this.modes & mode) == 0)
 				return 0f;
-			float x = t * this.frequency, i = Mathf.Floor(x), f = x - i;
-			return (Mathf.Lerp(this.Hash(i, mode), this.Hash(i + 1f, mode), f * f * (3f - 2f * f)) * 2f - 1f) * this.amplitude;
-		}
-
-		private float Hash(float i, WobbleModes mode)
-		{
-			double h = Math.Sin(i * 127.1 + this.seed * 311.7 + (int)mode * 74.7) * 43758.5453;
-			return (float)(h - Math.Floor(h));
+			return (Mathf.PerlinNoise(this.seed % 4096f + (int)mode * 17.31f, t * this.frequency) * 2f - 1f) * this.amplitude;
 		}
 	}
 
@@ -101,7 +94,7 @@ public class CameraFXModules
 		public override void Apply(float t, ref Vector3 offset, ref Vector3 euler, ref float scale)
 		{
 			this.T = Mathf.Clamp01((t - this.T0) / this.duration);
-			scale *= this.fxScale * Mathf.Pow(1f - this.T, this.falloff);
+			scale *= this.fxScale * MathF.Pow(1f - this.T, this.falloff);
 		}
 	}
 }

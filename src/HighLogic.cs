@@ -17,4 +17,10 @@ public class HighLogic : MonoBehaviour
 	{
 		get { return HighLogic.LoadedScene == GameScenes.EDITOR; }
 	}
+
+	public static void LoadScene(GameScenes scene)
+	{
+		HighLogic.LoadedScene = scene;
+		GameEvents.onLevelWasLoaded.Fire(scene);
+	}
 }

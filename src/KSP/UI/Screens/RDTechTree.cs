@@ -30,15 +30,15 @@ namespace KSP.UI.Screens
 		{
 			foreach (RDNode node in this.nodes)
 			{
-				GUI.Box(node.rect, node.title);
+				GUI.Label(node.rect, node.title, GUI.skin.box);
 				if ((this.overlays & Overlays.TechIDs) != 0)
-					GUI.Label(new Rect(node.rect.x, node.rect.yMax, node.rect.width, 20f), node.techID);
+					GUI.Label(new Rect(node.rect.x, node.rect.yMax, node.rect.width, 20f), node.techID, GUI.skin.label);
 				if ((this.overlays & Overlays.ScienceCosts) != 0)
-					GUI.Label(new Rect(node.rect.x, node.rect.y - 20f, node.rect.width, 20f), node.scienceCost + " science");
-				if ((this.overlays & Overlays.Links) != 0)
+					GUI.Label(new Rect(node.rect.x, node.rect.y - 20f, node.rect.width, 20f), node.scienceCost + " science", GUI.skin.label);
+				if ((this.overlays & Overlays.Links) != 0 && Event.current.type == EventType.Repaint)
 				{
 					foreach (RDNode parent in node.parents)
-						Debug.DrawLine(parent.rect.center, node.rect.center, Color.green);
+						Debug.DrawRay(parent.rect.center, node.rect.center - parent.rect.center, Color.green);
 				}
 			}
 		}
