@@ -2,9 +2,8 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// camerafx [amplitude] [frequency] [button...]: CameraFXTester on a flight camera with CameraFX; the
-// pending wobble is tuned to amplitude and frequency, then each button is pressed ("Add FX",
-// "Remove FX"; "disable" turns the CameraFX off) and the scene runs half a second
+// camerafx [amplitude] [frequency] [button...]: CameraFXTester beside CameraFX; each button ("Add FX",
+// "Remove FX", or "disable" for the CameraFX) is pressed with the wobble tuned, then 0.5 s runs
 public static class CameraFXScene
 {
 	public static void Run(string[] args)

@@ -25,15 +25,16 @@ public static class HighlightScene
 		GameSettings.EDGE_HIGHLIGHTING_PPFX = Scene.Arg(args, 0, true);
 		HighlightingRenderer renderer = Driven();
 		renderer.IsSupported = Scene.Arg(args, 2, true);
+		void Print(string what) => Console.WriteLine(what + ": setting " + GameSettings.EDGE_HIGHLIGHTING_PPFX + ", supported " + renderer.IsSupported + ", renderer enabled " + renderer.enabled);
 		Host.Step();
-		Console.WriteLine("FLIGHT, setting " + GameSettings.EDGE_HIGHLIGHTING_PPFX + ", supported " + renderer.IsSupported + ": renderer enabled " + renderer.enabled);
-		GameSettings.EDGE_HIGHLIGHTING_PPFX = !GameSettings.EDGE_HIGHLIGHTING_PPFX;
+		Print("started in FLIGHT");
+		GameSettings.EDGE_HIGHLIGHTING_PPFX ^= true;
 		GameSettings.ApplySettings();
 		Host.Step();
-		Console.WriteLine("setting " + GameSettings.EDGE_HIGHLIGHTING_PPFX + " applied: renderer enabled " + renderer.enabled);
-		GameSettings.EDGE_HIGHLIGHTING_PPFX = !GameSettings.EDGE_HIGHLIGHTING_PPFX;
+		Print("flipped and applied");
+		GameSettings.EDGE_HIGHLIGHTING_PPFX ^= true;
 		HighLogic.LoadScene(Enum.Parse<GameScenes>(Scene.Arg(args, 1, "EDITOR"), true));
 		Host.Step();
-		Console.WriteLine(HighLogic.LoadedScene + " loaded with setting " + GameSettings.EDGE_HIGHLIGHTING_PPFX + ": renderer enabled " + renderer.enabled);
+		Print("set back, " + HighLogic.LoadedScene + " loaded");
 	}
 }

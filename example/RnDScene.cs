@@ -3,7 +3,7 @@ using System.Linq;
 using KSP.UI.Screens;
 using UnityEngine;
 
-// rnd [overlay...]: the research tree with three nodes and RnDDebugUtilHost; each overlay named
+// rnd [overlay...]: the research tree with two nodes and RnDDebugUtilHost; each overlay named
 // (TechIDs, ScienceCosts, Links) is switched in the window, then the screen closes
 public static class RnDScene
 {
@@ -13,7 +13,6 @@ public static class RnDScene
 		RDNode start = new RDNode { techID = "start", title = "Start", scienceCost = 0, rect = new Rect(100f, 100f, 80f, 40f) };
 		tree.nodes.Add(start);
 		tree.nodes.Add(new RDNode { techID = "basicRocketry", title = "Basic Rocketry", scienceCost = 5, rect = new Rect(300f, 60f, 80f, 40f), parents = { start } });
-		tree.nodes.Add(new RDNode { techID = "engineering101", title = "Engineering 101", scienceCost = 5, rect = new Rect(300f, 140f, 80f, 40f), parents = { start } });
 		return tree;
 	}
 

@@ -5,8 +5,7 @@ public class CameraFXCollection : List<CameraFXModules.CameraFXModule>
 {
 	public void AddFX(CameraFXModules.CameraFXModule fx)
 	{
-		if (!this.Contains(fx))
-			this.Add(fx);
+		this.Add(fx);
 	}
 
 	public void RemoveFX(CameraFXModules.CameraFXModule fx)
@@ -19,7 +18,6 @@ public class CameraFXCollection : List<CameraFXModules.CameraFXModule>
 public class CameraFX : MonoBehaviour
 {
 	public CameraFXCollection FX = new CameraFXCollection();
-	public CameraFXModules.Views view = CameraFXModules.Views.FlightCamera;
 	private Vector3 lastOffset;
 	private Quaternion lastRotation = Quaternion.identity;
 
@@ -30,7 +28,7 @@ public class CameraFX : MonoBehaviour
 		float scale = 1f;
 		for (int i = 0; i < this.FX.Count; i++)
 		{
-			if ((this.FX[i].views & this.view) != 0)
+			if ((this.FX[i].views & CameraFXModules.Views.FlightCamera) != 0)
 				this.FX[i].Apply(Time.time, ref offset, ref euler, ref scale);
 		}
 		Quaternion rotation = Quaternion.Euler(euler * scale);

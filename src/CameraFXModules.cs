@@ -18,8 +18,7 @@ public class CameraFXModules
 	public enum Views
 	{
 		FlightCamera = 1,
-		InternalCamera = 2,
-		MapView = 4
+		InternalCamera = 2
 	}
 
 	public abstract class CameraFXModule
@@ -32,7 +31,7 @@ public class CameraFXModules
 			return this.id;
 		}
 
-		// Adds the module's offset (position, euler angles) at time t, or multiplies the scale of all offsets.
+		// Adds to the camera's offset and turn at time t, or scales all of them.
 		public abstract void Apply(float t, ref Vector3 offset, ref Vector3 euler, ref float scale);
 	}
 
@@ -63,7 +62,7 @@ public class CameraFXModules
 			euler += new Vector3(this.Shake(WobbleModes.Pitch, t), this.Shake(WobbleModes.Yaw, t), this.Shake(WobbleModes.Roll, t)) * this.angularScale;
 		}
 
-		// Perlin noise in -1..1 along time, each mode on its own row of the seed's noise.
+		// Each mode reads its own row of the seed's noise along time.
 		private float Shake(WobbleModes mode, float t)
 		{
 			if ((this.modes & mode) == 0)
@@ -90,7 +89,6 @@ public class CameraFXModules
 			this.T0 = Time.time;
 		}
 
-		// Scales the camera's effects from fxScale down to nothing over duration.
 		public override void Apply(float t, ref Vector3 offset, ref Vector3 euler, ref float scale)
 		{
 			this.T = Mathf.Clamp01((t - this.T0) / this.duration);

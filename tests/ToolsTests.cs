@@ -97,7 +97,7 @@ public class ToolsTests
 		Host.Step();
 		Assert.Equal(RDTechTree.Overlays.TechIDs | RDTechTree.Overlays.Links, tree.overlays);
 		Assert.True(Drew("basicRocketry"));
-		Assert.Equal(2, Host.Drawn.Count(d => d.kind == "ray"));
+		Assert.Single(Host.Drawn, d => d.kind == "ray");
 		Object.Destroy(screen);
 		Host.Run(0.04f);
 		Assert.Equal((RDTechTree.Overlays)0, tree.overlays);

@@ -17,9 +17,8 @@ namespace KSP.UI.Screens
 		public void DrawWindow(int id)
 		{
 			string[] names = Enum.GetNames(typeof(RDTechTree.Overlays));
-			Array values = Enum.GetValues(typeof(RDTechTree.Overlays));
 			this.techTree.overlays = GUIUtil.EnumFlagField<RDTechTree.Overlays>("Overlays:", this.techTree.overlays, names.Length, this.columns,
-				(int i) => (RDTechTree.Overlays)values.GetValue(i), (int i) => names[i], (t) => (int)t, (i) => (RDTechTree.Overlays)i);
+				(int i) => (RDTechTree.Overlays)(1 << i), (int i) => names[i], (t) => (int)t, (i) => (RDTechTree.Overlays)i);
 			GUI.DragWindow();
 		}
 
