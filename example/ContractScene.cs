@@ -53,7 +53,7 @@ public static class ContractScene
 		{
 			tracking.celestialBodyHome.completedNodes.Add("kerbinSrfLandedLaunchPad");
 		}
-		Agent.Agencies = new List<Agent> { new Agent("Rockomax", "Commercial", "Pioneer"), new Agent("Ionic Symphonic", "Scientific", "Perfectionist", "Ambitious") };
+		Agent.Agencies = new List<Agent> { new Agent("Outer Reach Rocketry", "Commercial", "Pioneer"), new Agent("Deep Field Optics", "Scientific", "Perfectionist", "Ambitious") };
 		return tracking;
 	}
 

@@ -4,6 +4,7 @@ using Contracts.Agents;
 using Contracts.Parameters;
 using FinePrint.Contracts.Parameters;
 using FinePrint.Utilities;
+using KSP.UI.Screens;
 using KSPAchievements;
 using UnityEngine;
 
