@@ -94,5 +94,24 @@ public class BrametroPanelManager : UIPanelManager
         }
         this.StartAndTrack(curPanel, inMode);
     }
-
+    // Once the transitions BringIn started have run, only the current panel stays active.
+    private IEnumerator deactivateLateAjax()
+    {
+        if (!deactivateAllButInitialAtStart)
+        {
+            yield break;
+        }
+        yield return null;
+        while (Transitioning)
+        {
+            yield return null;
+        }
+        for (int i = 0; i < panels.Count; i++)
+        {
+            if (panels[i] != curPanel)
+            {
+                ((Component)panels[i]).gameObject.SetActive(false);
+            }
+        }
+    }
 }
