@@ -94,7 +94,7 @@ public class BrametroPanelManager : UIPanelManager
         }
         this.StartAndTrack(curPanel, inMode);
     }
-    // Once the transitions BringIn started have run, only the current panel stays active.
+    // Once BringIn's transitions have run, only the current panel stays active.
     private IEnumerator deactivateLateAjax()
     {
         if (!deactivateAllButInitialAtStart)
@@ -102,7 +102,7 @@ public class BrametroPanelManager : UIPanelManager
             yield break;
         }
         yield return null;
-        while (Transitioning)
+        while (panels.Exists(p => p.IsTransitioning))
         {
             yield return null;
         }

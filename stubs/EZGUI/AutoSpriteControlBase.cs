@@ -1,4 +1,4 @@
-// Stands in for the EZ GUI library's AutoSpriteControlBase: a sprite control that hands the pointer events the host sends to its input delegates.
+// Stands in for the EZ GUI library's AutoSpriteControlBase: a sprite handing pointer events to its input delegates.
 public class AutoSpriteControlBase : SpriteBase, IUIObject
 {
 	private EZInputDelegate inputDelegate;
@@ -15,13 +15,10 @@ public class AutoSpriteControlBase : SpriteBase, IUIObject
 
 	public virtual void OnInput(ref POINTER_INFO ptr)
 	{
-		if (this.inputDelegate != null)
-		{
-			this.inputDelegate(ref ptr);
-		}
+		this.inputDelegate?.Invoke(ref ptr);
 	}
 
-	// No colliders exist here: the sprite's own rect is what the pointer hits.
+	// No colliders here: the sprite's rect stands for it.
 	public void UpdateCollider()
 	{
 		this.CalcSize();

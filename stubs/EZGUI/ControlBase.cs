@@ -1,4 +1,4 @@
-// Stands in for the EZ GUI library's ControlBase: a control that hands the pointer events the host sends to its input delegates.
+// Stands in for the EZ GUI library's ControlBase: hands pointer events to its input delegates.
 using UnityEngine;
 
 public class ControlBase : MonoBehaviour, IUIObject
@@ -17,9 +17,6 @@ public class ControlBase : MonoBehaviour, IUIObject
 
 	public virtual void OnInput(ref POINTER_INFO ptr)
 	{
-		if (this.inputDelegate != null)
-		{
-			this.inputDelegate(ref ptr);
-		}
+		this.inputDelegate?.Invoke(ref ptr);
 	}
 }

@@ -1,4 +1,4 @@
-// Stands in for the EZ GUI library's EZScreenPlacement and IUseCamera: keeps an object at a screen position through a camera.
+// Stands in for the EZ GUI library's EZScreenPlacement and IUseCamera: puts an object at a screen position.
 using UnityEngine;
 
 public interface IUseCamera
@@ -18,29 +18,23 @@ public class EZScreenPlacement : MonoBehaviour, IUseCamera
 			this.Script = script;
 		}
 
-		// A RelativeTo holds no settings beyond its script, so there is nothing else to copy.
 		public RelativeTo(EZScreenPlacement script, RelativeTo other) : this(script)
 		{
 		}
 	}
 
 	public Camera renderCamera;
-	// Pixels from the screen's top left corner (y up, so below the top is negative), or from relativeObject's screen point when it is set; z is the depth.
+	// Pixels from the screen's top left (y up), or from relativeObject's screen point; z is depth.
 	public Vector3 screenPos;
 	public Transform relativeObject;
 	public RelativeTo relativeTo;
-	protected bool m_awake;
-	protected bool m_started;
+	protected bool m_awake, m_started;
 	private float screenHeight;
 
 	public Camera RenderCamera
 	{
 		get { return this.renderCamera; }
-		set
-		{
-			this.renderCamera = value;
-			this.UpdateCamera();
-		}
+		set { this.renderCamera = value; }
 	}
 
 	public void Start()

@@ -1,26 +1,17 @@
-// Stands in for the EZ GUI library's SpriteBase: a sprite of width x height centred on its transform; nothing is rendered.
+// Stands in for the EZ GUI library's SpriteBase: a sprite centred on its transform, not rendered.
 using UnityEngine;
 
 public class SpriteBase : MonoBehaviour
 {
-	public float width;
-	public float height;
-	private Vector3 topLeft;
-	private Vector3 bottomRight;
+	public float width, height;
 
-	public Vector3 TopLeft
-	{
-		get { return this.topLeft; }
-	}
+	public Vector3 TopLeft { get; private set; }
 
-	public Vector3 BottomRight
-	{
-		get { return this.bottomRight; }
-	}
+	public Vector3 BottomRight { get; private set; }
 
 	public virtual void CalcSize()
 	{
-		this.topLeft = new Vector3(-this.width / 2f, this.height / 2f, 0f);
-		this.bottomRight = new Vector3(this.width / 2f, -this.height / 2f, 0f);
+		this.TopLeft = new Vector3(-this.width / 2f, this.height / 2f, 0f);
+		this.BottomRight = new Vector3(this.width / 2f, -this.height / 2f, 0f);
 	}
 }

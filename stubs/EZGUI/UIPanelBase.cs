@@ -1,4 +1,4 @@
-// Stands in for the EZ GUI library's UIPanelBase: a panel that slides in to its place or out to a side, a screen's width away.
+// Stands in for the EZ GUI library's UIPanelBase: a panel sliding in or out a screen's width.
 using UnityEngine;
 
 public class UIPanelBase : MonoBehaviour
@@ -6,9 +6,7 @@ public class UIPanelBase : MonoBehaviour
 	public int index;
 	public float transitionDuration = 0.5f;
 	protected bool m_started;
-	private Vector3 home;
-	private Vector3 from;
-	private Vector3 to;
+	private Vector3 home, from, to;
 	private float t = 1f;
 
 	public bool IsTransitioning
@@ -29,12 +27,11 @@ public class UIPanelBase : MonoBehaviour
 	public void StartTransition(UIPanelManager.SHOW_MODE mode)
 	{
 		this.Start();
-		Vector3 side = new Vector3(mode == UIPanelManager.SHOW_MODE.SLIDE_FROM_RIGHT || mode == UIPanelManager.SHOW_MODE.EXIT_RIGHT ? Screen.width : -Screen.width, 0f, 0f);
-		bool slideIn = mode == UIPanelManager.SHOW_MODE.SLIDE_FROM_RIGHT || mode == UIPanelManager.SHOW_MODE.SLIDE_FROM_LEFT;
+		Vector3 side = new Vector3(mode.ToString().EndsWith("RIGHT") ? Screen.width : -Screen.width, 0f, 0f);
+		bool slideIn = mode.ToString().StartsWith("SLIDE");
 		this.from = slideIn ? this.home + side : this.transform.localPosition;
 		this.to = slideIn ? this.home : this.home + side;
 		this.t = 0f;
-		this.transform.localPosition = this.from;
 	}
 
 	private void Update()

@@ -1,4 +1,4 @@
-// Stands in for the EZ GUI library's UIPanelManager: holds the panels under it and starts their transitions.
+// Stands in for the EZ GUI library's UIPanelManager: the panels under it and their transitions.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -15,18 +15,11 @@ public class UIPanelManager : MonoBehaviour
 	}
 
 	public UIPanelBase initialPanel;
-	public bool circular;
-	public bool linearNavigation;
-	public bool deactivateAllButInitialAtStart;
+	public bool circular, linearNavigation, deactivateAllButInitialAtStart;
 	public List<UIPanelBase> panels = new List<UIPanelBase>();
 	protected UIPanelBase curPanel;
 	protected List<UIPanelBase> breadcrumbs = new List<UIPanelBase>();
 	protected bool m_started;
-
-	public UIPanelBase CurrentPanel
-	{
-		get { return this.curPanel; }
-	}
 
 	protected void ScanChildren()
 	{
@@ -44,10 +37,5 @@ public class UIPanelManager : MonoBehaviour
 	protected void StartAndTrack(UIPanelBase panel, SHOW_MODE mode)
 	{
 		panel.StartTransition(mode);
-	}
-
-	protected bool Transitioning
-	{
-		get { return this.panels.Exists(p => p.IsTransitioning); }
 	}
 }

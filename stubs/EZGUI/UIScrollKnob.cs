@@ -1,4 +1,4 @@
-// Stands in for the EZ GUI library's UIScrollKnob: a slider's knob, placed along the track by the slider's value.
+// Stands in for the EZ GUI library's UIScrollKnob: a slider's knob, placed by the slider's value.
 using UnityEngine;
 
 public class UIScrollKnob : AutoSpriteControlBase
@@ -27,7 +27,7 @@ public class UIScrollKnob : AutoSpriteControlBase
 		return this.Travel > 0f ? (this.transform.localPosition.x + this.slider.width / 2f - this.maxScroll) / this.Travel : 0f;
 	}
 
-	// Puts the knob back at the slider's value along the track as it is now.
+	// Re-places the knob after a resize.
 	public void Clear()
 	{
 		this.Place(this.slider.Value);

@@ -1,5 +1,6 @@
-// Stands in for the EZ GUI library's UIScrollList: items stacked top to bottom, shown as far as the view and the slider's scroll reach.
+// Stands in for the EZ GUI library's UIScrollList: items stacked downwards, scrolled by the slider.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class UIScrollList : ControlBase
@@ -8,27 +9,15 @@ public class UIScrollList : ControlBase
 	public Vector2 viewableArea;
 	public SpriteBase selectedItem;
 	public IUIObject lastClickedControl;
-	protected List<SpriteBase> items = new List<SpriteBase>();
-	protected List<SpriteBase> visibleItems = new List<SpriteBase>();
-	protected List<SpriteBase> newItems = new List<SpriteBase>();
-	private float contentExtents;
+	protected List<SpriteBase> items = new List<SpriteBase>(), visibleItems = new List<SpriteBase>(), newItems = new List<SpriteBase>();
 
-	public float ContentExtents
-	{
-		get { return this.contentExtents; }
-	}
-
-	public int Count
-	{
-		get { return this.items.Count; }
-	}
+	public float ContentExtents { get; private set; }
 
 	public virtual void Start()
 	{
 		this.PositionItems();
 	}
 
-	// The item waits, hidden, until the next LateUpdate lays it out.
 	public void AddItem(SpriteBase item)
 	{
 		item.transform.parent = this.transform;
@@ -38,15 +27,12 @@ public class UIScrollList : ControlBase
 
 	public virtual void ClearList(bool destroy)
 	{
-		for (int i = 0; i < this.items.Count; i++)
+		foreach (SpriteBase item in this.items)
 		{
+			item.gameObject.SetActive(false);
 			if (destroy)
 			{
-				Object.Destroy(this.items[i].gameObject);
-			}
-			else
-			{
-				this.items[i].gameObject.SetActive(false);
+				Object.Destroy(item.gameObject);
 			}
 		}
 		this.items.Clear();
@@ -62,26 +48,15 @@ public class UIScrollList : ControlBase
 
 	public void PositionItems()
 	{
-		this.contentExtents = 0f;
-		for (int i = 0; i < this.items.Count; i++)
+		this.ContentExtents = this.items.Sum(item => item.height);
+		// Item tops, down from the view's top.
+		float y = -(this.slider != null ? this.slider.Value : 0f) * Mathf.Max(0f, this.ContentExtents - this.viewableArea.y);
+		foreach (SpriteBase item in this.items)
 		{
-			this.items[i].CalcSize();
-			this.contentExtents += this.items[i].height;
-		}
-		float top = (this.slider != null ? this.slider.Value : 0f) * Mathf.Max(0f, this.contentExtents - this.viewableArea.y);
-		float y = 0f;
-		this.visibleItems.Clear();
-		for (int i = 0; i < this.items.Count; i++)
-		{
-			SpriteBase item = this.items[i];
-			item.transform.localPosition = new Vector3(0f, top - y - item.height / 2f, 0f);
-			bool shown = y + item.height > top && y < top + this.viewableArea.y;
-			item.gameObject.SetActive(shown);
-			if (shown)
-			{
-				this.visibleItems.Add(item);
-			}
+			item.transform.localPosition = new Vector3(0f, -y - item.height / 2f, 0f);
+			item.gameObject.SetActive(y + item.height > 0f && y < this.viewableArea.y);
 			y += item.height;
 		}
+		this.visibleItems = this.items.FindAll(item => item.gameObject.activeSelf);
 	}
 }

@@ -3,9 +3,7 @@ using UnityEngine;
 
 public class UISlider : AutoSpriteControlBase
 {
-	public SpriteBase[] filledLayers = new SpriteBase[0];
-	public SpriteBase[] emptyLayers = new SpriteBase[0];
-	public SpriteBase[] knobLayers = new SpriteBase[0];
+	public SpriteBase[] filledLayers = new SpriteBase[0], emptyLayers = new SpriteBase[0], knobLayers = new SpriteBase[0];
 	public Vector2 knobSize;
 	public float stopKnobFromEdge;
 	protected UIScrollKnob knob;
@@ -41,13 +39,12 @@ public class UISlider : AutoSpriteControlBase
 		this.knob.transform.parent = this.transform;
 		this.knob.slider = this;
 		this.knob.width = this.knobSize.x;
-		this.knob.height = this.knobSize.y;
 		this.knob.SetMaxScroll(this.stopKnobFromEdge);
 		this.knob.CalcSize();
-		for (int i = 0; i < this.knobLayers.Length; i++)
+		foreach (SpriteBase layer in this.knobLayers)
 		{
-			this.knobLayers[i].transform.parent = this.knob.transform;
-			this.knobLayers[i].transform.localPosition = Vector3.zero;
+			layer.transform.parent = this.knob.transform;
+			layer.transform.localPosition = Vector3.zero;
 		}
 		this.Value = this.m_value;
 	}
