@@ -94,6 +94,7 @@ public class BrametroPanelManager : UIPanelManager
         }
         this.StartAndTrack(curPanel, inMode);
     }
+
     // Once BringIn's transitions have run, only the current panel stays active.
     private IEnumerator deactivateLateAjax()
     {
