@@ -46,6 +46,11 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			// The old scene is unloaded as the engine does it, so its OnDestroy handlers run.
+			foreach (MonoBehaviour mb in Host.behaviours.ToArray())
+			{
+				Object.DestroyImmediate(mb.gameObject);
+			}
 			Host.behaviours.Clear();
 			Host.invokes.Clear();
 			Host.coroutines.Clear();
