@@ -95,4 +95,24 @@ public class BrametroPanelManager : UIPanelManager
         this.StartAndTrack(curPanel, inMode);
     }
 
+    // Once BringIn's transitions have run, only the current panel stays active.
+    private IEnumerator deactivateLateAjax()
+    {
+        if (!deactivateAllButInitialAtStart)
+        {
+            yield break;
+        }
+        yield return null;
+        while (panels.Exists(p => p.IsTransitioning))
+        {
+            yield return null;
+        }
+        for (int i = 0; i < panels.Count; i++)
+        {
+            if (panels[i] != curPanel)
+            {
+                ((Component)panels[i]).gameObject.SetActive(false);
+            }
+        }
+    }
 }

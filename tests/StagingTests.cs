@@ -101,7 +101,6 @@ public class StagingTests
 
 	private static Vessel Crew(CameraManager.CameraMode mode)
 	{
-		typeof(KerbalGUIManager).GetField("Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		Vessel vessel = CrewScene.Crew(5, mode);
 		Host.Press(">");
 		Host.Step();
