@@ -12,7 +12,7 @@ public class iTween : MonoBehaviour
 
 	private Vector3 from, to;
 	private float delay, time, elapsed;
-	private bool local, ignoreTimeScale, started;
+	private bool local, ignoreTimeScale, moving;
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -34,7 +34,7 @@ public class iTween : MonoBehaviour
 		tween.local = true.Equals(args["islocal"]);
 		tween.ignoreTimeScale = true.Equals(args["ignoretimescale"]);
 		tween.elapsed = 0f;
-		tween.started = false;
+		tween.moving = false;
 		tween.enabled = true;
 	}
 
@@ -45,9 +45,9 @@ public class iTween : MonoBehaviour
 		{
 			return;
 		}
-		if (!this.started)
+		if (!this.moving)
 		{
-			this.started = true;
+			this.moving = true;
 			this.from = this.local ? base.transform.localPosition : base.transform.position;
 		}
 		float t = this.time > 0f ? Mathf.Clamp01((this.elapsed - this.delay) / this.time) : 1f;
