@@ -47,4 +47,26 @@ public class Vessel : MonoBehaviour
 			return sum / mass;
 		}
 	}
+
+	// The modules of its parts that are, or implement, T.
+	public List<T> FindPartModulesImplementing<T>() where T : class
+	{
+		List<T> modules = new List<T>();
+		foreach (Part part in this.parts)
+		{
+			modules.AddRange(part.GetComponents<T>());
+		}
+		return modules;
+	}
+
+	public void SetActiveInternalSpaces(List<Part> activeParts)
+	{
+		foreach (Part part in this.parts)
+		{
+			if (part.internalModel != null)
+			{
+				part.internalModel.SetActive(activeParts.Contains(part));
+			}
+		}
+	}
 }
