@@ -116,7 +116,7 @@ public static class TooltipScene
 		return t.gameObject;
 	}
 
-	static GameObject CrewPrefab()
+	public static GameObject CrewPrefab()
 	{
 		Tooltip_Crew t = TooltipScene.Make<Tooltip_Crew>("CrewTooltip", null, 0f);
 		GameObject o = t.gameObject;
