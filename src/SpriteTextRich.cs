@@ -8,7 +8,7 @@ public class SpriteTextRich : MonoBehaviour
 	public string Text
 	{
 		get { return this.text; }
-		set { this.text = value ?? string.Empty; }
+		set { this.text = value; }
 	}
 
 	public Vector3 TopLeft
