@@ -36,7 +36,7 @@ public static class TooltipScene
 			HighLogic.CurrentGame.Mode = Scene.Arg(a, 8, true) ? Game.Modes.CAREER : Game.Modes.SANDBOX;
 			p = TooltipScene.Control<Tooltip_Crew_Setup>(TooltipScene.CrewPrefab, 0f);
 			string trait = Scene.Arg(a, 5, "Pilot");
-			ProtoCrewMember pcm = new ProtoCrewMember { name = Scene.Arg(a, 1, "Jebediah"), courage = Scene.Arg(a, 2, 0.5f), stupidity = Scene.Arg(a, 3, 0.25f), isBadass = Scene.Arg(a, 4, true), experience = Scene.Arg(a, 6, 5f) };
+			ProtoCrewMember pcm = new ProtoCrewMember { name = Scene.Arg(a, 1, "Ada"), courage = Scene.Arg(a, 2, 0.5f), stupidity = Scene.Arg(a, 3, 0.25f), isBadass = Scene.Arg(a, 4, true), experience = Scene.Arg(a, 6, 5f) };
 			pcm.experienceTrait = new ExperienceTrait { Title = trait, Description = "Trained as " + trait + ".", effects = new[] { "Uses " + trait + " skills" } };
 			pcm.careerLog.AddRange(Scene.Arg(a, 7, "Orbit Home;Land Moon").Split(';'));
 			p.GetComponent<Tooltip_Crew_Setup>().Crew = pcm;
