@@ -82,12 +82,16 @@ namespace UnityEngine
 
 		public static void Record(string kind, Rect rect, string text, Color color)
 		{
+			Host.Record(new Drawn { kind = kind, rect = rect, text = text, color = color });
+		}
+
+		internal static void Record(Drawn drawn)
+		{
 			// OnGUI runs for a Layout event too; what it draws is recorded once, on Repaint.
-			if (Event.current.type == EventType.Layout)
+			if (Event.current.type != EventType.Layout)
 			{
-				return;
+				Host.Drawn.Add(drawn);
 			}
-			Host.Drawn.Add(new Drawn { kind = kind, rect = rect, text = text, color = color });
 		}
 
 		public static void Run(float seconds, float dt = 0.02f)

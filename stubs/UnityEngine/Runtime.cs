@@ -92,7 +92,7 @@ namespace UnityEngine
 
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
 		{
-			Host.Drawn.Add(new Drawn { kind = "ray", origin = start, direction = dir, color = color });
+			Host.Record(new Drawn { kind = "ray", origin = start, direction = dir, color = color });
 		}
 	}
 

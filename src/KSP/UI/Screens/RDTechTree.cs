@@ -35,7 +35,7 @@ namespace KSP.UI.Screens
 					GUI.Label(new Rect(node.rect.x, node.rect.yMax, node.rect.width, 20f), node.techID, GUI.skin.label);
 				if ((this.overlays & Overlays.ScienceCosts) != 0)
 					GUI.Label(new Rect(node.rect.x, node.rect.y - 20f, node.rect.width, 20f), node.scienceCost + " science", GUI.skin.label);
-				if ((this.overlays & Overlays.Links) != 0 && Event.current.type == EventType.Repaint)
+				if ((this.overlays & Overlays.Links) != 0)
 				{
 					foreach (RDNode parent in node.parents)
 						Debug.DrawRay(parent.rect.center, node.rect.center - parent.rect.center, Color.green);
