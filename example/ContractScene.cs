@@ -19,33 +19,39 @@ public static class ContractScene
 			Console.WriteLine("no ExploreBody offered");
 			return;
 		}
+		Print(c);
+		Console.WriteLine("cancelled {0}, declined {1}, failed {2}", c.Cancel(), c.Decline(), c.Fail());
+		ConfigNode node = new ConfigNode("CONTRACT");
+		c.Save(node);
+		Console.WriteLine("saved " + node + "\nloaded:");
+		Print(Contract.Load(node));
+		c.Complete();
+	}
+
+	private static void Print(Contract c)
+	{
 		Console.WriteLine("{0} {1} ({2})\n  {3}", c.Title, c.Synopsys, c.Agent.Name, c.Description);
 		foreach (ContractParameter p in c.Parameters)
 		{
 			Console.WriteLine("  - {0} funds {1}, reputation {2}, science {3}", p.Title, p.FundsCompletion, p.ReputationCompletion, p.ScienceCompletion);
 		}
 		Console.WriteLine("funds {0} + {1}, reputation +{2}/-{3}, expiry {4}, deadline {5}", c.FundsAdvance, c.FundsCompletion, c.ReputationCompletion, c.ReputationFailure, c.expiryType, c.deadlineType);
-		Console.WriteLine("cancelled {0}, declined {1}, failed {2}", c.Cancel(), c.Decline(), c.Fail());
-		ConfigNode node = new ConfigNode("CONTRACT");
-		c.Save(node);
-		Console.WriteLine("saved " + node + "\nloaded: " + Contract.Load(node).Title);
-		c.Complete();
 	}
 
-	// Sun; Kerbin (home) with Mun and Minmus; Duna with Ike; Jool without a surface.
+	// Sun; Kerbin (home) with Lumo and Pebble; Ruddy with Nub; Billow without a surface.
 	public static ProgressTracking Progress(string reached, bool launchPadLanding)
 	{
 		new GameObject("FlightGlobals").AddComponent<FlightGlobals>();
 		CelestialBody sun = Body("Sun", null, false);
 		CelestialBody home = Body("Kerbin", sun, true);
 		home.isHomeWorld = true;
-		Body("Mun", home, true);
-		Body("Minmus", home, true);
-		Body("Ike", Body("Duna", sun, true), true);
-		Body("Jool", sun, false);
+		Body("Lumo", home, true);
+		Body("Pebble", home, true);
+		Body("Nub", Body("Ruddy", sun, true), true);
+		Body("Billow", sun, false);
 		new GameObject("Planetarium").AddComponent<Planetarium>().Sun = sun;
 		ProgressTracking tracking = new GameObject("Progress").AddComponent<ProgressTracking>();
-		foreach (string name in reached.Split(','))
+		foreach (string name in reached.Split(',', StringSplitOptions.RemoveEmptyEntries))
 		{
 			tracking.GetBodyTree(name).IsReached = true;
 		}

@@ -12,11 +12,11 @@ public static class ScannerScene
 		Host.Reset();
 		HighLogic.LoadedScene = GameScenes.FLIGHT;
 		new GameObject("Messages").AddComponent<ScreenMessages>();
-		CelestialBody body = new GameObject("Mun").AddComponent<CelestialBody>();
-		body.bodyName = "Mun";
+		CelestialBody body = new GameObject("Lumo").AddComponent<CelestialBody>();
+		body.bodyName = "Lumo";
 		if (Scene.Arg(args, 1, true))
 		{
-			body.BiomeMap = new Texture2D(512, 256) { name = "Mun biomes" };
+			body.BiomeMap = new Texture2D(512, 256) { name = "Lumo biomes" };
 		}
 		Vessel vessel = new GameObject("Probe").AddComponent<Vessel>();
 		vessel.mainBody = body;

@@ -5,6 +5,7 @@ public class ConfigNode
 {
 	public string name;
 	public List<KeyValuePair<string, string>> values = new List<KeyValuePair<string, string>>();
+	public List<ConfigNode> nodes = new List<ConfigNode>();
 
 	public ConfigNode(string name)
 	{
@@ -27,8 +28,20 @@ public class ConfigNode
 		this.values.Add(new KeyValuePair<string, string>(name, value.ToString()));
 	}
 
+	public ConfigNode AddNode(string name)
+	{
+		ConfigNode node = new ConfigNode(name);
+		this.nodes.Add(node);
+		return node;
+	}
+
+	public ConfigNode[] GetNodes(string name)
+	{
+		return this.nodes.FindAll(n => n.name == name).ToArray();
+	}
+
 	public override string ToString()
 	{
-		return this.name + " { " + string.Join("; ", this.values.Select(v => v.Key + " = " + v.Value)) + " }";
+		return this.name + " { " + string.Join("; ", this.values.Select(v => v.Key + " = " + v.Value).Concat(this.nodes.Select(n => n.ToString()))) + " }";
 	}
 }

@@ -20,8 +20,8 @@ public class ContractTests
 	public void ExploresTheFirstMoonWhileItIsUnreached()
 	{
 		ExploreBody c = Explore("Kerbin");
-		Assert.Equal("Mun", c.TargetBody.bodyName);
-		Assert.Equal("Explore Mun.", c.Title);
+		Assert.Equal("Lumo", c.TargetBody.bodyName);
+		Assert.Equal("Explore Lumo.", c.Title);
 		Assert.Contains(c.Agent.Name, c.Description);
 		Assert.Equal(new[] { typeof(EnterOrbit), typeof(CollectScience), typeof(LandOnBody), typeof(CollectScience) }, c.Parameters.Select(p => p.GetType()));
 		Assert.Equal(new[] { BodyLocation.Space, BodyLocation.Surface }, c.Parameters.OfType<CollectScience>().Select(p => p.location));
@@ -33,7 +33,7 @@ public class ContractTests
 	[Theory]
 	[InlineData("Kerbin", false, Contract.ContractPrestige.Exceptional)]
 	[InlineData("Kerbin", true, Contract.ContractPrestige.Significant)]
-	[InlineData("Kerbin,Mun,Minmus,Duna,Ike,Jool", true, Contract.ContractPrestige.Exceptional)]
+	[InlineData("Kerbin,Lumo,Pebble,Ruddy,Nub,Billow", true, Contract.ContractPrestige.Exceptional)]
 	public void NoneOfferedWithoutLaunchPadLandingExceptionalPrestigeOrBodiesLeft(string reached, bool landed, Contract.ContractPrestige prestige)
 	{
 		Assert.Null(Explore(reached, landed, prestige));
@@ -45,23 +45,23 @@ public class ContractTests
 		HashSet<string> targets = new HashSet<string>();
 		for (int seed = 0; seed < 40; seed++)
 		{
-			targets.Add(Explore("Kerbin,Mun", seed: seed).TargetBody.bodyName);
+			targets.Add(Explore("Kerbin,Lumo", seed: seed).TargetBody.bodyName);
 		}
-		Assert.Equal(new[] { "Duna", "Jool", "Minmus" }, targets.OrderBy(t => t));
+		Assert.Equal(new[] { "Billow", "Pebble", "Ruddy" }, targets.OrderBy(t => t));
 	}
 
 	[Fact]
 	public void BodyWithoutSurfaceGetsOnlyOrbitAndSpaceScience()
 	{
-		ExploreBody c = Explore("Kerbin,Mun,Minmus,Duna,Ike");
-		Assert.Equal("Jool", c.TargetBody.bodyName);
+		ExploreBody c = Explore("Kerbin,Lumo,Pebble,Ruddy,Nub");
+		Assert.Equal("Billow", c.TargetBody.bodyName);
 		Assert.Equal(new[] { typeof(EnterOrbit), typeof(CollectScience) }, c.Parameters.Select(p => p.GetType()));
 	}
 
 	[Fact]
 	public void CannotBeCancelledDeclinedOrFailedAndLoadsTargetingTheSameBody()
 	{
-		ExploreBody c = Explore("Kerbin,Mun", seed: 2);
+		ExploreBody c = Explore("Kerbin,Lumo", seed: 2);
 		Assert.False(c.Cancel() || c.Decline() || c.Fail());
 		Assert.Equal(Contract.State.Offered, c.ContractState);
 		ConfigNode node = new ConfigNode("CONTRACT");
@@ -69,6 +69,8 @@ public class ContractTests
 		ExploreBody loaded = (ExploreBody)Contract.Load(node);
 		Assert.Same(c.TargetBody, loaded.TargetBody);
 		Assert.Equal(c.Description, loaded.Description);
+		Assert.Equal(c.Parameters.Select(p => (p.GetType(), p.ID, p.Title, p.FundsCompletion, p.ReputationCompletion, p.ScienceCompletion)), loaded.Parameters.Select(p => (p.GetType(), p.ID, p.Title, p.FundsCompletion, p.ReputationCompletion, p.ScienceCompletion)));
+		Assert.Equal((c.FundsAdvance, c.FundsCompletion, c.ReputationCompletion, c.ReputationFailure, c.expiryType, c.deadlineType), (loaded.FundsAdvance, loaded.FundsCompletion, loaded.ReputationCompletion, loaded.ReputationFailure, loaded.expiryType, loaded.deadlineType));
 		loaded.Complete();
 		Assert.Equal("Exploration of " + c.TargetBody.theName + " complete!", Host.Logs.Last());
 	}

@@ -15,7 +15,7 @@ public class ScannerTests
 		}
 		new GameObject("Messages").AddComponent<ScreenMessages>();
 		Vessel vessel = new GameObject("Probe").AddComponent<Vessel>();
-		vessel.mainBody = new GameObject("Mun").AddComponent<CelestialBody>();
+		vessel.mainBody = new GameObject("Lumo").AddComponent<CelestialBody>();
 		vessel.mainBody.BiomeMap = biomeMap ? new Texture2D(2, 1) : null;
 		ModuleHighDefCamera[] scanners = new ModuleHighDefCamera[2];
 		for (int i = 0; i < 2; i++)

@@ -44,6 +44,14 @@ namespace Contracts
       node.AddValue("seed", MissionSeed);
       node.AddValue("agent", Agent.Name);
       node.AddValue("state", ContractState);
+      node.AddValue("fundsAdvance", FundsAdvance);
+      node.AddValue("fundsCompletion", FundsCompletion);
+      node.AddValue("reputationCompletion", ReputationCompletion);
+      node.AddValue("reputationFailure", ReputationFailure);
+      node.AddValue("expiryType", expiryType);
+      node.AddValue("deadlineType", deadlineType);
+      foreach (ContractParameter parameter in Parameters)
+        parameter.Save(node.AddNode("PARAM"));
       OnSave(node);
     }
 
@@ -54,6 +62,12 @@ namespace Contracts
       contract.MissionSeed = int.Parse(node.GetValue("seed"));
       contract.Agent = Agent.Agencies.Find(a => a.Name == node.GetValue("agent"));
       contract.ContractState = Enum.Parse<State>(node.GetValue("state"));
+      contract.SetFunds(float.Parse(node.GetValue("fundsAdvance")), float.Parse(node.GetValue("fundsCompletion")), null);
+      contract.SetReputation(float.Parse(node.GetValue("reputationCompletion")), float.Parse(node.GetValue("reputationFailure")), null);
+      contract.expiryType = Enum.Parse<DeadlineType>(node.GetValue("expiryType"));
+      contract.deadlineType = Enum.Parse<DeadlineType>(node.GetValue("deadlineType"));
+      foreach (ConfigNode parameterNode in node.GetNodes("PARAM"))
+        contract.AddParameter(ContractParameter.Load(parameterNode), parameterNode.GetValue("id"));
       contract.OnLoad(node);
       return contract;
     }

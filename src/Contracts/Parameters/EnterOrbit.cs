@@ -9,6 +9,11 @@ namespace Contracts.Parameters
       targetBody = body;
     }
 
+    protected override void OnSave(ConfigNode node)
+    {
+      node.AddValue("body", targetBody.flightGlobalsIndex);
+    }
+
     protected override string GetTitle()
     {
       return "Enter orbit around " + targetBody.theName + ".";

@@ -15,6 +15,12 @@ namespace FinePrint.Contracts.Parameters
       this.location = location;
     }
 
+    protected override void OnSave(ConfigNode node)
+    {
+      node.AddValue("body", targetBody.flightGlobalsIndex);
+      node.AddValue("location", location);
+    }
+
     protected override string GetTitle()
     {
       return "Collect science " + (location == BodyLocation.Space ? "in space near " : "on the surface of ") + targetBody.theName + ".";
