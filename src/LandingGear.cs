@@ -296,13 +296,14 @@ public class LandingGear : Part
 	}
 
 	/// <summary>
-	/// The collider is destroyed while joints are disabled and rebuilt in onJointReset.
+	/// The gear object and its collider are destroyed while joints are disabled and rebuilt in
+	/// onJointReset.
 	/// </summary>
 	protected override void onJointDisable()
 	{
 		if (this.wheelCollider)
 		{
-			UnityEngine.Object.Destroy(this.wheelCollider);
+			UnityEngine.Object.Destroy(this.Gear);
 		}
 	}
 
@@ -334,9 +335,8 @@ public class LandingGear : Part
 			// angleOffsetAxis, by default 90 degrees about X.
 			this.Gear.transform.Rotate(this.angleOffsetAxis, this.angleOffset);
 			this.animationSpeed = componentInChildren[this.animationName].normalizedSpeed;
-			// rpm is multiplied by the degrees-to-radians constant, so at 60 rpm the wheel turns
-			// about 1.05 degrees each step; the visual rate is not the physical one.
-			this.wheelPivot.Rotate(this.wheelRotationAxis, this.wheelCollider.rpm * 0.0174532924f);
+			// One rpm is 6 degrees a second.
+			this.wheelPivot.Rotate(this.wheelRotationAxis, this.wheelCollider.rpm * 6f * Time.fixedDeltaTime);
 			if (this.wheelCollider.GetGroundHit(out this.groundHit) && this.gearState == LandingGear.GearStates.DEPLOYED)
 			{
 				// On contact while deployed, the pivot's local z is snapped to the ground point

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Reflection;
 using Tooltips;
 using UnityEngine;
 using Xunit;
@@ -34,11 +36,16 @@ public class TooltipTests
 		Assert.Equal(new Rect(455f, 283f, 50f, 54f), TooltipScene.Background(p));
 	}
 
+	private static IEnumerable DestroyRequestHandlers()
+	{
+		return (IEnumerable)typeof(EventVoid).GetField("handlers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameEvents.onTooltipDestroyRequested);
+	}
+
 	[Theory]
 	[InlineData(E.MOVE_OFF)]
 	[InlineData(E.DRAG)]
 	[InlineData(null)]
-	public void MovingOffADragOrADestroyRequestRemovesItAndTheNextMoveShowsItAgain(E? evt)
+	public void MovingOffADragOrADestroyRequestRemovesItAndItsListenerAndTheNextMoveShowsItAgain(E? evt)
 	{
 		TooltipScene.Probe p = Text("Go");
 		GameObject first = p.shown;
@@ -51,8 +58,12 @@ public class TooltipTests
 			TooltipScene.Point(p, evt.Value, 400f, 300f);
 		}
 		Assert.False(first);
+		Assert.Empty(DestroyRequestHandlers());
 		TooltipScene.Point(p, E.MOVE, 400f, 300f);
 		Assert.True(p.shown);
+		UnityEngine.Object.Destroy(p.GetComponent<TooltipController>());
+		Host.Step();
+		Assert.Empty(DestroyRequestHandlers());
 	}
 
 	[Theory]

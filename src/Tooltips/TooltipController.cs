@@ -120,8 +120,6 @@ namespace Tooltips
 			ResizeTooltip();
 			PositionTooltip();
 
-			// The subscription is only removed in ForceHideTooltip, so normal hiding leaves this
-			// handler registered.
 			GameEvents.onTooltipDestroyRequested.Add(ForceHideTooltip);
 
 			return true;
@@ -138,6 +136,7 @@ namespace Tooltips
 				_tooltip = null;
 				_tooltipShown = false;
 			}
+			GameEvents.onTooltipDestroyRequested.Remove(ForceHideTooltip);
 		}
 
 		private void ForceHideTooltip()
