@@ -144,8 +144,6 @@ namespace Tooltips
 			HideTooltip();
 			_mouseHover = false;
 			_tooltipShown = false;
-
-			GameEvents.onTooltipDestroyRequested.Remove(ForceHideTooltip);
 		}
 
 		/// <summary>
