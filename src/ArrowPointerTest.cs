@@ -6,7 +6,7 @@ public class ArrowPointerTest : MonoBehaviour
 
 	void Start()
 	{
-		// The returned arrow is only held in a local, so nothing refers to it after Start.
-		ArrowPointer a = ArrowPointer.Create(transform, Vector3.zero, Vector3.up, 1.0f, Color.red, true);
+		// The returned arrow is not kept, so nothing refers to it after Start.
+		ArrowPointer.Create(transform, Vector3.zero, Vector3.up, 1.0f, Color.red, true);
 	}
 }

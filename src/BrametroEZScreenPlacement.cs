@@ -24,8 +24,7 @@ public class BrametroEZScreenPlacement : EZScreenPlacement
         {
             // A RelativeTo that belongs to another script is rebuilt from the existing one, so
             // that its Script is this component.
-            RelativeTo value = new RelativeTo(this, relativeTo);
-            relativeTo = value;
+            relativeTo = new RelativeTo(this, relativeTo);
         }
     }
 

@@ -134,7 +134,7 @@ public class LandingGear : Part
 			componentInChildren[this.animationName].speed = -1f;
 			componentInChildren[this.animationName].normalizedTime = this.retractedTime;
 			componentInChildren[this.animationName].enabled = true;
-			bool flag = componentInChildren.Play(this.animationName);
+			componentInChildren.Play(this.animationName);
 		}
 		this.gearState = LandingGear.GearStates.DEPLOYING;
 	}
@@ -155,7 +155,7 @@ public class LandingGear : Part
 			componentInChildren[this.animationName].speed = 1f;
 			componentInChildren[this.animationName].normalizedTime = this.deployedTime;
 			componentInChildren[this.animationName].enabled = true;
-			bool flag = componentInChildren.Play(this.animationName);
+			componentInChildren.Play(this.animationName);
 		}
 		this.gearState = LandingGear.GearStates.RETRACTING;
 	}
@@ -197,7 +197,7 @@ public class LandingGear : Part
 						this.Anim[this.animationName].normalizedTime = this.retractedTime;
 						this.Anim[this.animationName].enabled = true;
 						this.Anim[this.animationName].speed = 0f;
-						bool flag = this.Anim.Play(this.animationName);
+						this.Anim.Play(this.animationName);
 					}
 					this.Events["LowerLandingGear"].active = true;
 					this.Events["RaiseLandingGear"].active = false;
@@ -208,7 +208,7 @@ public class LandingGear : Part
 						this.Anim[this.animationName].normalizedTime = this.deployedTime;
 						this.Anim[this.animationName].enabled = true;
 						this.Anim[this.animationName].speed = 0f;
-						bool flag2 = this.Anim.Play(this.animationName);
+						this.Anim.Play(this.animationName);
 					}
 					this.stackIcon.SetIconColor(XKCDColors.ElectricGreen);
 					this.Events["LowerLandingGear"].active = false;

@@ -13,7 +13,7 @@ public class ModuleHighDefCamera : PartModule, IAnimatedModule
       NBSDialog.Close();
     else
     {
-      NBSDialog nbsDialog = NBSDialog.Display(this.vessel);
+      NBSDialog.Display(this.vessel);
       NBSDialog.ResetMapPosition();
     }
   }
@@ -54,7 +54,7 @@ public class ModuleHighDefCamera : PartModule, IAnimatedModule
     if (this.vessel.mainBody.BiomeMap == null)
     {
       string message = String.Format("#autoLOC_SCAN_Scan_NoBiomes", this.vessel.mainBody.bodyName);
-      ScreenMessage screenMessage = ScreenMessages.PostScreenMessage(message, 5f, ScreenMessageStyle.UPPER_CENTER);
+      ScreenMessages.PostScreenMessage(message, 5f, ScreenMessageStyle.UPPER_CENTER);
       return false;
     }
     return true;

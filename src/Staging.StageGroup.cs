@@ -140,7 +140,7 @@ public class StageGroup : MonoBehaviour, IMouseEvents
     {
         if (icons.Contains(icon))
         {
-            bool res = icons.Remove(icon);
+            icons.Remove(icon);
             icon.stage = null;
             // Removed icons go back under the stack's transform.
             icon.transform.parent = Staging.StackTransform;

@@ -102,7 +102,7 @@ namespace Contracts.Templates
         collectSciSurf.SetScience(4f, null);
       }
 
-      bool completed = AddKeywords("ExploreBody");
+      AddKeywords("ExploreBody");
       // No expiry or deadline, and it cannot be cancelled, declined or failed, so it stays until
       // completed.
       expiryType = DeadlineType.None;
