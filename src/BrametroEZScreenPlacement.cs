@@ -61,7 +61,7 @@ public class BrametroEZScreenPlacement : EZScreenPlacement
         // its updated position.
         if (relativeObject != null)
         {
-            BrametroEZScreenPlacement component = ((Component)relativeObject).GetComponent<BrametroEZScreenPlacement>();
+            BrametroEZScreenPlacement component = relativeObject.GetComponent<BrametroEZScreenPlacement>();
             if (component != null)
             {
                 component.Reposition();

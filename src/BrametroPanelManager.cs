@@ -35,7 +35,7 @@ public class BrametroPanelManager : UIPanelManager
                         // current panel is kept active as well as the initial one.
                         if(panels[i] != curPanel)
                         {
-                            ((Component)panels[i]).gameObject.SetActive(false);
+                            panels[i].gameObject.SetActive(false);
                         }
                     }
                 }
@@ -86,10 +86,10 @@ public class BrametroPanelManager : UIPanelManager
         // transition is tracked.
         if (deactivateAllButInitialAtStart)
         {
-            if (!((Component)curPanel).gameObject.activeSelf)
+            if (!curPanel.gameObject.activeSelf)
             {
                 curPanel.Start();
-                ((Component)curPanel).gameObject.SetActive(true);
+                curPanel.gameObject.SetActive(true);
             }
         }
         this.StartAndTrack(curPanel, inMode);
@@ -111,7 +111,7 @@ public class BrametroPanelManager : UIPanelManager
         {
             if (panels[i] != curPanel)
             {
-                ((Component)panels[i]).gameObject.SetActive(false);
+                panels[i].gameObject.SetActive(false);
             }
         }
     }

@@ -33,7 +33,7 @@ public class BrametroSlider : UISlider, IBrametroSlider
                 num = 50;
             }
             this.knobLayers[0].width = num;
-            this.knobSize = new Vector2((float)num, this.knobSize.y);
+            this.knobSize = new Vector2(num, this.knobSize.y);
             // Half the knob width keeps the knob's centre at least that far from either end.
             this.stopKnobFromEdge = num / 2;
             this.knobLayers[0].gameObject.SetActive(true);
@@ -41,14 +41,14 @@ public class BrametroSlider : UISlider, IBrametroSlider
             if (this.knob != null)
             {
                 this.knob.width = num;
-                this.knob.SetMaxScroll((float)(num / 2));
+                this.knob.SetMaxScroll(num / 2);
                 this.knob.UpdateCollider();
                 this.knob.CalcSize();
                 this.knob.Clear();
             }
             else
             {
-                this.knobLayers[0].transform.localPosition = new Vector3((float)(num / 2), this.knobLayers[0].transform.localPosition.y, this.knobLayers[0].transform.localPosition.z);
+                this.knobLayers[0].transform.localPosition = new Vector3(num / 2, this.knobLayers[0].transform.localPosition.y, this.knobLayers[0].transform.localPosition.z);
             }
             this.UpdateCollider();
             base.CalcSize();

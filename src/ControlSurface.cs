@@ -92,7 +92,7 @@ public class ControlSurface : Part
 		// Scale by lift coefficient
 		liftVector *= deflectionLiftCoeff;
 		// Scale by static pressure
-		liftVector *= (float)FlightGlobals.getStaticPressure((Vector3d)base.transform.position);
+		liftVector *= (float)FlightGlobals.getStaticPressure(base.transform.position);
 
 		return liftVector;
 	}

@@ -93,7 +93,7 @@ public class HParachutes : Part
 	/// </summary>
 	private void deploy()
 	{
-		if ((double)FlightGlobals.getStaticPressure(base.transform.position) > (double)this.minAirPressureToOpen)
+		if (FlightGlobals.getStaticPressure(base.transform.position) > this.minAirPressureToOpen)
 		{
 			if (this.deploymentState == 0)
 			{
@@ -127,11 +127,11 @@ public class HParachutes : Part
 		case 1:
 			if (this.useAGL)
 			{
-				Debug.DrawRay(base.transform.position, (Vector3)(-FlightGlobals.getUpAxis(base.transform.position) * (double)this.deployAltitude));
+				Debug.DrawRay(base.transform.position, (Vector3)(-FlightGlobals.getUpAxis(base.transform.position) * this.deployAltitude));
 			}
 			// Full deployment needs either a ground hit by a ray of length deployAltitude on layer
 			// mask 32768 (AGL mode) or an altitude below deployAltitude.
-			if ((this.useAGL && Physics.Raycast(base.transform.position, (Vector3)(-FlightGlobals.getUpAxis(base.transform.position)), this.deployAltitude, 32768)) || FlightGlobals.getAltitudeAtPos(base.transform.position) < (double)this.deployAltitude)
+			if ((this.useAGL && Physics.Raycast(base.transform.position, (Vector3)(-FlightGlobals.getUpAxis(base.transform.position)), this.deployAltitude, 32768)) || FlightGlobals.getAltitudeAtPos(base.transform.position) < this.deployAltitude)
 			{
 				// Exact equality holds only once the lerp below has converged onto the
 				// semi-deployed scale, so full deployment waits for the streamer to finish

@@ -72,7 +72,7 @@ public class KerbalGUIManager : MonoBehaviour
         this.AvatarSpacing *= ScreenSafeUI.PixelRatio;
         this.AvatarSize *= ScreenSafeUI.PixelRatio;
         this.AvatarTextSize *= ScreenSafeUI.PixelRatio;
-        this.crewNameTextStyle.fontSize = (int)((float)this.crewNameTextStyle.fontSize * ScreenSafeUI.PixelRatio);
+        this.crewNameTextStyle.fontSize = (int)(this.crewNameTextStyle.fontSize * ScreenSafeUI.PixelRatio);
         GameEvents.onVesselWasModified.Add(new EventData<Vessel>.OnEvent(this.OnVesselChange));
         KerbalGUIManager.reSortList = true;
     }
@@ -128,7 +128,7 @@ public class KerbalGUIManager : MonoBehaviour
         Vector2 vector = ScreenSafeUI.referenceCam.WorldToScreenPoint(this.screenAnchor.position);
         // WorldToScreenPoint counts y from the bottom, but GUI counts from the top, so y is
         // flipped.
-        vector = new Vector2(vector.x, (float)Screen.height - vector.y);
+        vector = new Vector2(vector.x, Screen.height - vector.y);
         if (KerbalGUIManager.ActiveCrew.Count == 1)
         {
             // Slot n sits n × (spacing + size) left of the anchor, i.e. 98 px per slot with

@@ -68,7 +68,7 @@ public class LandingLeg : Part
 			{
 				new DialogGUIButton("Continue", new Callback(this.onLegLoadFail))
 			});
-			PopupDialog.SpawnPopupDialog(new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f), multiOptionDialog, true, (UISkinDef)null, true, string.Empty);
+			PopupDialog.SpawnPopupDialog(new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f), multiOptionDialog, true, null, true, string.Empty);
 		}
 		else if (this.colliderTransform)
 		{

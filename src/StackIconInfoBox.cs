@@ -112,7 +112,7 @@ public class StackIconInfoBox : MonoBehaviour
 	{
 		get
 		{
-			return Mathf.Max(msgBox.Length * (msgBox.pixelLength / (float)UnityEngine.Screen.width), progressBar.Length);
+			return Mathf.Max(msgBox.Length * (msgBox.pixelLength / Screen.width), progressBar.Length);
 		}
 	}
 }
