@@ -37,7 +37,7 @@ public class ControlSurface : Part
 
 	protected override void onCtrlUpd(FlightCtrlState s)
 	{
-		// Return if the the Ctrl Surface cannot move.
+		// Return if the Ctrl Surface cannot move.
 		if (Srf == null)
 			return;
 
@@ -86,8 +86,7 @@ public class ControlSurface : Part
 
 	public Vector3 getLiftVector(Vector3 velocity)
 	{
-		// 0.017453292 converts degrees to radians for Mathf.Cos.
-		liftDirVector = base.transform.up * Mathf.Cos(Vector3.Angle(velocity, base.transform.forward) * 0.017453292f);
+		liftDirVector = base.transform.up * Mathf.Cos(Vector3.Angle(velocity, base.transform.forward) * Mathf.Deg2Rad);
 		liftVector = Vector3.Cross(velocity, base.transform.right) * Vector3.Dot(liftDirVector, base.transform.up);
 		// Scale by lift coefficient
 		liftVector *= deflectionLiftCoeff;
