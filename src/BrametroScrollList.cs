@@ -40,18 +40,18 @@ public class BrametroScrollList : UIScrollList, IUIObject, IEZDragDrop
 
     public override void LateUpdate()
     {
-        bool flag = false;
+        bool hadNewItems = false;
         // Pending items are checked before base.LateUpdate runs. The knob is resized afterwards,
         // so ContentExtents includes those items.
         if (this.rslider)
         {
             if (this.newItems.Count > 0)
             {
-                flag = true;
+                hadNewItems = true;
             }
         }
         base.LateUpdate();
-        if (flag)
+        if (hadNewItems)
         {
             this.rslider.ResizeKnob(this.ContentExtents, this.viewableArea.y);
         }

@@ -27,28 +27,28 @@ public class BrametroSlider : UISlider, IBrametroSlider
         {
             // Knob width is proportional to the visible fraction, e.g. track 400, view 300,
             // content 1200 gives 100. It never goes below 50.
-            int num = (int)(this.emptyLayers[0].width * viewableSize / size);
-            if (num < 50)
+            int newSize = (int)(this.emptyLayers[0].width * viewableSize / size);
+            if (newSize < 50)
             {
-                num = 50;
+                newSize = 50;
             }
-            this.knobLayers[0].width = num;
-            this.knobSize = new Vector2(num, this.knobSize.y);
+            this.knobLayers[0].width = newSize;
+            this.knobSize = new Vector2(newSize, this.knobSize.y);
             // Half the knob width keeps the knob's centre at least that far from either end.
-            this.stopKnobFromEdge = num / 2;
+            this.stopKnobFromEdge = newSize / 2;
             this.knobLayers[0].gameObject.SetActive(true);
             this.knobLayers[0].CalcSize();
             if (this.knob != null)
             {
-                this.knob.width = num;
-                this.knob.SetMaxScroll(num / 2);
+                this.knob.width = newSize;
+                this.knob.SetMaxScroll(newSize / 2);
                 this.knob.UpdateCollider();
                 this.knob.CalcSize();
                 this.knob.Clear();
             }
             else
             {
-                this.knobLayers[0].transform.localPosition = new Vector3(num / 2, this.knobLayers[0].transform.localPosition.y, this.knobLayers[0].transform.localPosition.z);
+                this.knobLayers[0].transform.localPosition = new Vector3(newSize / 2, this.knobLayers[0].transform.localPosition.y, this.knobLayers[0].transform.localPosition.z);
             }
             this.UpdateCollider();
             base.CalcSize();

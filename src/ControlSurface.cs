@@ -51,10 +51,10 @@ public class ControlSurface : Part
 		// Dropping y keeps only the offset within the surface plane for the roll term.
 		localVel = new Vector3(localVel.x, 0f, localVel.z);
 		// roll control
-		float a = Vector3.Dot(pivotAxis, localVel) * s.roll;
+		float roll = Vector3.Dot(pivotAxis, localVel) * s.roll;
 		// Roll deflection takes the sign that onPartFixedUpdate gives ctrlSurfaceRange. The clamp
 		// keeps the result in -1..1, so the surface never turns past ctrlSurfaceRange degrees.
-		CtrlSrfRotation = Mathf.Clamp(CtrlSrfRotation - a * ((ctrlSurfaceRange < 0f) ? -1f : 1f), -1f, 1f);
+		CtrlSrfRotation = Mathf.Clamp(CtrlSrfRotation - roll * ((ctrlSurfaceRange < 0f) ? -1f : 1f), -1f, 1f);
 	}
 
 	protected override void onPartFixedUpdate()

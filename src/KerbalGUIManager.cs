@@ -125,28 +125,28 @@ public class KerbalGUIManager : MonoBehaviour
                 KerbalGUIManager.reSortList = true;
                 return;
         }
-        Vector2 vector = ScreenSafeUI.referenceCam.WorldToScreenPoint(this.screenAnchor.position);
+        Vector2 anchorPos = ScreenSafeUI.referenceCam.WorldToScreenPoint(this.screenAnchor.position);
         // WorldToScreenPoint counts y from the bottom, but GUI counts from the top, so y is
         // flipped.
-        vector = new Vector2(vector.x, Screen.height - vector.y);
+        anchorPos = new Vector2(anchorPos.x, Screen.height - anchorPos.y);
         if (KerbalGUIManager.ActiveCrew.Count == 1)
         {
             // Slot n sits n × (spacing + size) left of the anchor, i.e. 98 px per slot with
             // defaults. Every row is 8 + 90 + 18 = 116 px above the anchor.
-            KerbalGUIManager.ActiveCrew[0].screenPos = new Vector2(vector.x - this.AvatarSpacing - this.AvatarSize, vector.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
+            KerbalGUIManager.ActiveCrew[0].screenPos = new Vector2(anchorPos.x - this.AvatarSpacing - this.AvatarSize, anchorPos.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
         }
         else if (KerbalGUIManager.ActiveCrew.Count == 2)
         {
-            KerbalGUIManager.ActiveCrew[0].screenPos = new Vector2(vector.x - this.AvatarSpacing - this.AvatarSize, vector.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
-            KerbalGUIManager.ActiveCrew[1].screenPos = new Vector2(vector.x - this.AvatarSpacing * 2f - this.AvatarSize * 2f, vector.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
+            KerbalGUIManager.ActiveCrew[0].screenPos = new Vector2(anchorPos.x - this.AvatarSpacing - this.AvatarSize, anchorPos.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
+            KerbalGUIManager.ActiveCrew[1].screenPos = new Vector2(anchorPos.x - this.AvatarSpacing * 2f - this.AvatarSize * 2f, anchorPos.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
         }
         else if (KerbalGUIManager.ActiveCrew.Count == 3)
         {
             // With three crew, index 2 takes the slot nearest the anchor, 0 the middle and 1 the
             // leftmost.
-            KerbalGUIManager.ActiveCrew[0].screenPos = new Vector2(vector.x - this.AvatarSpacing * 2f - this.AvatarSize * 2f, vector.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
-            KerbalGUIManager.ActiveCrew[1].screenPos = new Vector2(vector.x - this.AvatarSpacing * 3f - this.AvatarSize * 3f, vector.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
-            KerbalGUIManager.ActiveCrew[2].screenPos = new Vector2(vector.x - this.AvatarSpacing - this.AvatarSize, vector.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
+            KerbalGUIManager.ActiveCrew[0].screenPos = new Vector2(anchorPos.x - this.AvatarSpacing * 2f - this.AvatarSize * 2f, anchorPos.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
+            KerbalGUIManager.ActiveCrew[1].screenPos = new Vector2(anchorPos.x - this.AvatarSpacing * 3f - this.AvatarSize * 3f, anchorPos.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
+            KerbalGUIManager.ActiveCrew[2].screenPos = new Vector2(anchorPos.x - this.AvatarSpacing - this.AvatarSize, anchorPos.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
         }
         else
         {
@@ -155,16 +155,16 @@ public class KerbalGUIManager : MonoBehaviour
             this.startIndex = Mathf.Clamp(this.startIndex, 0, KerbalGUIManager.ActiveCrew.Count - 3);
             // Shown only when earlier crew exist. It sits left of the three portraits, which are
             // all shifted left by one button width plus spacing.
-            if (this.startIndex > 0 && GUI.Button(new Rect(vector.x - this.AvatarSpacing * 3f - this.AvatarSize * 3f - this.buttonSpacing * 2f - this.buttonWidth * 2f, vector.y - this.AvatarSpacing - this.AvatarSize * 0.5f - this.AvatarTextSize - this.buttonHeight * 0.5f, this.buttonWidth, this.buttonHeight), "<", HighLogic.Skin.button))
+            if (this.startIndex > 0 && GUI.Button(new Rect(anchorPos.x - this.AvatarSpacing * 3f - this.AvatarSize * 3f - this.buttonSpacing * 2f - this.buttonWidth * 2f, anchorPos.y - this.AvatarSpacing - this.AvatarSize * 0.5f - this.AvatarTextSize - this.buttonHeight * 0.5f, this.buttonWidth, this.buttonHeight), "<", HighLogic.Skin.button))
             {
                 this.startIndex--;
                 KerbalGUIManager.reSortList = true;
             }
-            KerbalGUIManager.ActiveCrew[this.startIndex].screenPos = new Vector2(vector.x - this.AvatarSpacing * 3f - this.AvatarSize * 3f - this.buttonSpacing - this.buttonWidth, vector.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
-            KerbalGUIManager.ActiveCrew[this.startIndex + 1].screenPos = new Vector2(vector.x - this.AvatarSpacing * 2f - this.AvatarSize * 2f - this.buttonSpacing - this.buttonWidth, vector.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
-            KerbalGUIManager.ActiveCrew[this.startIndex + 2].screenPos = new Vector2(vector.x - this.AvatarSpacing - this.AvatarSize - this.buttonSpacing - this.buttonWidth, vector.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
+            KerbalGUIManager.ActiveCrew[this.startIndex].screenPos = new Vector2(anchorPos.x - this.AvatarSpacing * 3f - this.AvatarSize * 3f - this.buttonSpacing - this.buttonWidth, anchorPos.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
+            KerbalGUIManager.ActiveCrew[this.startIndex + 1].screenPos = new Vector2(anchorPos.x - this.AvatarSpacing * 2f - this.AvatarSize * 2f - this.buttonSpacing - this.buttonWidth, anchorPos.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
+            KerbalGUIManager.ActiveCrew[this.startIndex + 2].screenPos = new Vector2(anchorPos.x - this.AvatarSpacing - this.AvatarSize - this.buttonSpacing - this.buttonWidth, anchorPos.y - this.AvatarSpacing - this.AvatarSize - this.AvatarTextSize);
             // Shown only when later crew exist, placed at the anchor's right edge.
-            if (this.startIndex < KerbalGUIManager.ActiveCrew.Count - 3 && GUI.Button(new Rect(vector.x - this.buttonSpacing - this.buttonWidth, vector.y - this.AvatarSpacing - this.AvatarSize * 0.5f - this.AvatarTextSize - this.buttonHeight * 0.5f, this.buttonWidth, this.buttonHeight), ">", HighLogic.Skin.button))
+            if (this.startIndex < KerbalGUIManager.ActiveCrew.Count - 3 && GUI.Button(new Rect(anchorPos.x - this.buttonSpacing - this.buttonWidth, anchorPos.y - this.AvatarSpacing - this.AvatarSize * 0.5f - this.AvatarTextSize - this.buttonHeight * 0.5f, this.buttonWidth, this.buttonHeight), ">", HighLogic.Skin.button))
             {
                 this.startIndex++;
                 KerbalGUIManager.reSortList = true;
@@ -183,12 +183,12 @@ public class KerbalGUIManager : MonoBehaviour
                 this.startIndex = Mathf.Min(this.startIndex + 3, KerbalGUIManager.ActiveCrew.Count) - 3;
             }
             // AddUnique keeps a part listed once when several visible crew sit in it.
-            List<Part> list = new List<Part>();
+            List<Part> crewParts = new List<Part>();
             for (int i = this.startIndex; i < Mathf.Min(this.startIndex + 3, KerbalGUIManager.ActiveCrew.Count); i++)
             {
-                list.AddUnique(KerbalGUIManager.ActiveCrew[i].InPart);
+                crewParts.AddUnique(KerbalGUIManager.ActiveCrew[i].InPart);
             }
-            FlightGlobals.ActiveVessel.SetActiveInternalSpaces(list);
+            FlightGlobals.ActiveVessel.SetActiveInternalSpaces(crewParts);
             KerbalGUIManager.reSortList = false;
         }
     }

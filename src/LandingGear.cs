@@ -128,13 +128,13 @@ public class LandingGear : Part
 		{
 			return;
 		}
-		Animation componentInChildren = base.GetComponentInChildren<Animation>();
-		if (componentInChildren != null)
+		Animation gearAnimation = base.GetComponentInChildren<Animation>();
+		if (gearAnimation != null)
 		{
-			componentInChildren[this.animationName].speed = -1f;
-			componentInChildren[this.animationName].normalizedTime = this.retractedTime;
-			componentInChildren[this.animationName].enabled = true;
-			componentInChildren.Play(this.animationName);
+			gearAnimation[this.animationName].speed = -1f;
+			gearAnimation[this.animationName].normalizedTime = this.retractedTime;
+			gearAnimation[this.animationName].enabled = true;
+			gearAnimation.Play(this.animationName);
 		}
 		this.gearState = LandingGear.GearStates.DEPLOYING;
 	}
@@ -149,13 +149,13 @@ public class LandingGear : Part
 		{
 			return;
 		}
-		Animation componentInChildren = base.GetComponentInChildren<Animation>();
-		if (componentInChildren != null)
+		Animation gearAnimation = base.GetComponentInChildren<Animation>();
+		if (gearAnimation != null)
 		{
-			componentInChildren[this.animationName].speed = 1f;
-			componentInChildren[this.animationName].normalizedTime = this.deployedTime;
-			componentInChildren[this.animationName].enabled = true;
-			componentInChildren.Play(this.animationName);
+			gearAnimation[this.animationName].speed = 1f;
+			gearAnimation[this.animationName].normalizedTime = this.deployedTime;
+			gearAnimation[this.animationName].enabled = true;
+			gearAnimation.Play(this.animationName);
 		}
 		this.gearState = LandingGear.GearStates.RETRACTING;
 	}
@@ -227,10 +227,10 @@ public class LandingGear : Part
 				}
 				// The model's own collider is removed because BuildGear supplies the wheel
 				// collider.
-				Transform transform = base.FindModelTransform("wheel_collider");
-				if (transform != null)
+				Transform modelCollider = base.FindModelTransform("wheel_collider");
+				if (modelCollider != null)
 				{
-					UnityEngine.Object.Destroy(transform.gameObject);
+					UnityEngine.Object.Destroy(modelCollider.gameObject);
 				}
 			}
 		}
@@ -265,20 +265,20 @@ public class LandingGear : Part
 		// puts the spring's rest point at full extension.
 		this.jointSpring.targetPosition = this.suspensionTarget;
 		this.wheelCollider.suspensionSpring = this.jointSpring;
-		WheelFrictionCurve wheelFrictionCurve = default(WheelFrictionCurve);
-		WheelFrictionCurve wheelFrictionCurve2 = default(WheelFrictionCurve);
-		wheelFrictionCurve2.extremumSlip = this.fExteremumSlip;
-		wheelFrictionCurve2.extremumValue = this.fExteremumValue;
-		wheelFrictionCurve2.asymptoteSlip = this.fAsymptoteSlip;
-		wheelFrictionCurve2.asymptoteValue = this.fAsymptoteValue;
-		wheelFrictionCurve2.stiffness = this.fStiffness;
-		wheelFrictionCurve.extremumSlip = this.sExteremumSlip;
-		wheelFrictionCurve.extremumValue = this.sExteremumValue;
-		wheelFrictionCurve.asymptoteSlip = this.sAsymptoteSlip;
-		wheelFrictionCurve.asymptoteValue = this.sAsymptoteValue;
-		wheelFrictionCurve.stiffness = this.sStiffness;
-		this.wheelCollider.sidewaysFriction = wheelFrictionCurve;
-		this.wheelCollider.forwardFriction = wheelFrictionCurve2;
+		WheelFrictionCurve sidewaysFriction = default(WheelFrictionCurve);
+		WheelFrictionCurve forwardFriction = default(WheelFrictionCurve);
+		forwardFriction.extremumSlip = this.fExteremumSlip;
+		forwardFriction.extremumValue = this.fExteremumValue;
+		forwardFriction.asymptoteSlip = this.fAsymptoteSlip;
+		forwardFriction.asymptoteValue = this.fAsymptoteValue;
+		forwardFriction.stiffness = this.fStiffness;
+		sidewaysFriction.extremumSlip = this.sExteremumSlip;
+		sidewaysFriction.extremumValue = this.sExteremumValue;
+		sidewaysFriction.asymptoteSlip = this.sAsymptoteSlip;
+		sidewaysFriction.asymptoteValue = this.sAsymptoteValue;
+		sidewaysFriction.stiffness = this.sStiffness;
+		this.wheelCollider.sidewaysFriction = sidewaysFriction;
+		this.wheelCollider.forwardFriction = forwardFriction;
 		// Must follow collider creation so the new collider is included in the ignore set.
 		this.SetCollisionIgnores();
 	}
@@ -324,8 +324,8 @@ public class LandingGear : Part
 		}
 		if (this.wheelCollider)
 		{
-			Animation componentInChildren = base.GetComponentInChildren<Animation>();
-			if (componentInChildren == null)
+			Animation gearAnimation = base.GetComponentInChildren<Animation>();
+			if (gearAnimation == null)
 			{
 				Debug.Log("HX128 Landing Gear Error: Missing animation object in the model transform.");
 				return;
@@ -334,7 +334,7 @@ public class LandingGear : Part
 			// The collider follows the animated gear pivot and is then turned by angleOffset about
 			// angleOffsetAxis, by default 90 degrees about X.
 			this.Gear.transform.Rotate(this.angleOffsetAxis, this.angleOffset);
-			this.animationSpeed = componentInChildren[this.animationName].normalizedSpeed;
+			this.animationSpeed = gearAnimation[this.animationName].normalizedSpeed;
 			// One rpm is 6 degrees a second.
 			this.wheelPivot.Rotate(this.wheelRotationAxis, this.wheelCollider.rpm * 6f * Time.fixedDeltaTime);
 			if (this.wheelCollider.GetGroundHit(out this.groundHit) && this.gearState == LandingGear.GearStates.DEPLOYED)
@@ -391,7 +391,7 @@ public class LandingGear : Part
 				this.Events["RaiseLandingGear"].active = false;
 				// DEPLOYING and RETRACTING finish once the animation stops playing; if the
 				// animation never plays, they finish on the next step.
-				if (!componentInChildren.isPlaying)
+				if (!gearAnimation.isPlaying)
 				{
 					this.gearState = LandingGear.GearStates.DEPLOYED;
 				}
@@ -400,7 +400,7 @@ public class LandingGear : Part
 				this.stackIcon.SetIconColor(XKCDColors.Amber);
 				this.Events["LowerLandingGear"].active = false;
 				this.Events["RaiseLandingGear"].active = false;
-				if (!componentInChildren.isPlaying)
+				if (!gearAnimation.isPlaying)
 				{
 					this.gearState = LandingGear.GearStates.RETRACTED;
 				}

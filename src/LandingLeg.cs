@@ -44,13 +44,13 @@ public class LandingLeg : Part
 		// Replaces the ColliderMesh renderer with a convex MeshCollider built from a copy of its
 		// mesh. The transform is kept so the collider can be reparented under the strut and swing
 		// with it.
-		Transform transform = base.FindModelTransform("ColliderMesh");
-		if (transform)
+		Transform colliderMesh = base.FindModelTransform("ColliderMesh");
+		if (colliderMesh)
 		{
-			this.colliderTransform = transform.GetComponentInChildren<MeshFilter>().transform;
-			Mesh mesh = UnityEngine.Object.Instantiate<Mesh>(transform.GetComponentInChildren<MeshFilter>().mesh);
-			UnityEngine.Object.Destroy(transform.GetComponentInChildren<MeshFilter>());
-			UnityEngine.Object.Destroy(transform.GetComponentInChildren<MeshRenderer>());
+			this.colliderTransform = colliderMesh.GetComponentInChildren<MeshFilter>().transform;
+			Mesh mesh = UnityEngine.Object.Instantiate<Mesh>(colliderMesh.GetComponentInChildren<MeshFilter>().mesh);
+			UnityEngine.Object.Destroy(colliderMesh.GetComponentInChildren<MeshFilter>());
+			UnityEngine.Object.Destroy(colliderMesh.GetComponentInChildren<MeshRenderer>());
 			MeshCollider meshCollider = this.colliderTransform.gameObject.AddComponent<MeshCollider>();
 			meshCollider.sharedMesh = mesh;
 			meshCollider.convex = true;
