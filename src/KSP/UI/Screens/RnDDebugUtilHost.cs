@@ -1,4 +1,3 @@
-using KSP.UI.Screens;
 using UnityEngine;
 
 namespace KSP.UI.Screens
